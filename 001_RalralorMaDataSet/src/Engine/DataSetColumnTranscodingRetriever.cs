@@ -1,0 +1,84 @@
+using System.Configuration;
+using System.Data;
+using System.Globalization;
+using Ralralor.Ma.Helpers;
+using Ralralor.Ma.Model;
+using Ralralor.Sri.MappingStoreRetrieval.Helper;
+using Ralralor.Sri.MappingStoreRetrieval.Manager;
+
+namespace Ralralor.Ma.DataSet.Engine
+{
+    /// <summary>
+    /// Lists the columns of a dataset that belong to a mapping which has a transcoding.
+    /// </summary>
+    public class DataSetColumnTranscodingRetriever : MappingStoreBase, IColumnRetriever
+    {
+        #region Constructors and Destructors
+        public DataSetColumnTranscodingRetriever(ConnectionStringSettings connectionStringSettings)
+            : base(connectionStringSettings)
+        {
+            // The placeholder syntax is vendor-specific, so the query text is built once per
+            // instance.
+            _sqlQueryDataSetWithTranscoding = string.Format(CultureInfo.InvariantCulture, SqlForDataSetColumnsWithTranscoding, Database.BuildParameterName("p_ds_id"));
+        }        
+        public DataSetColumnTranscodingRetriever(Database database)
+            : base(database)
+        {
+            _sqlQueryDataSetWithTranscoding = string.Format(CultureInfo.InvariantCulture, SqlForDataSetColumnsWithTranscoding, Database.BuildParameterName("p_ds_id"));
+
+        }
+        #endregion
+
+        #region Implemented Interfaces
+
+        #region IDataSetColumnRetriever
+
+        /// <summary>
+        /// Returns an empty collection when no column qualifies. Each column appears once.
+        /// </summary>
+        public DataSetColumnCollection Retrieve(long datasetId)
+        {
+            DataSetColumnCollection result = new DataSetColumnCollection();
+            using (var connection = Database.CreateConnection())
+            {
+                connection.Open();
+                using (var cmd = DbHelper.CreateCommand(connection, _sqlQueryDataSetWithTranscoding))
+                {
+                    DbHelper.CreateParameter(cmd, "p_ds_id", DbType.Int64).Value = datasetId;
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        var idOrdinal = reader.GetOrdinal("col_ID");
+                        var nameOrdinal = reader.GetOrdinal("name");
+
+                        while (reader.Read())
+                        {
+                            // Only the id and name are filled. GetString throws if name is NULL.
+                            result.Add(new DataSetColumn(reader.GetInt64(idOrdinal), reader.GetString(nameOrdinal)));
+                        }
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Methods
+        #endregion
+
+        #region Fields
+        /// <summary>
+        /// A column can sit in several mappings, and a mapping can have several transcodings,
+        /// giving repeated rows. Distinct keeps one row per column.
+        /// </summary>
+        private const string SqlForDataSetColumnsWithTranscoding = @"select distinct dc.name, dc.col_id from DATASET_COLUMN dc inner join 
+	COM_COL_MAPPING_COLUMN cm on cm.col_id = dc.col_id inner join 
+	TRANSCODING t on cm.map_id = t.map_id where dc.ds_id = {0}";
+
+        private readonly string _sqlQueryDataSetWithTranscoding;
+        #endregion
+    }
+}
