@@ -20,7 +20,7 @@ namespace Ralralor.Quavevio.UI.DBConnectionDialog
         /// <returns>
         /// the value as a non null <see cref="string"/>.
         /// </returns>
-        public static string GetValue(IDictionary<string, object> dictionary, string key)
+        public static string GetValue(this IDictionary<string, object> dictionary, string key)
         {
             object value;
             // A missing key and a null value both yield "", so form fields can be filled without
