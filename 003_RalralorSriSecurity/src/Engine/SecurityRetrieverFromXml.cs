@@ -70,7 +70,7 @@ namespace Ralralor.Sri.Security.Engine
 
         public IList<AccessRule> GetFlatImpliedAccessRules(AccessRule accessRule)
         {
-            return this.GetFlatImpliedAccessRules(new[] { accessRule });
+            return this.GetFlatImpliedAccessRules(new List<AccessRule> { accessRule });
         }
 
         public IList<AccessRule> GetFlatImpliedAccessRules(IList<AccessRule> accessRules)
