@@ -317,6 +317,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
             sqlWith_key_tag_value.Append($"{Environment.NewLine}) ");
             sqlWith_key_tag_value.Append(compositeTableInstance.Name);
             compositeTableInstance.Query = sqlWith_key_tag_value.ToString();
+            {
             IColumnInstance columnInstance = compositeTableInstance.AddColumnInstance();
             columnInstance.Name = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.Name;
             columnInstance.ID = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.ID;
@@ -340,6 +341,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
                 if (value2.ColumnInstance.ID == columnInstance.ID) {
                     value2.ColumnInstance = columnInstance;
                 }
+            }
             }
 
             compositeTableInstance.ColumnInstances.Sort();

@@ -1,6 +1,7 @@
 using System;
 
 using Ralralor.Sri.MappingStoreRetrieval.Model;
+using MappingStoreModel = Ralralor.Sri.MappingStoreRetrieval.Model.MappingStoreModel;
 
 // ReSharper disable once CheckNamespace
 namespace Ralralor.Ma.OracleDdbPlugin

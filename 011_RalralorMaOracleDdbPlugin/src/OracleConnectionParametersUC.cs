@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Ralralor.Ma.OracleDdbPlugin.Extension;
 using Ralralor.Sri.MappingStoreRetrieval.Model;
+using MappingStoreModel = Ralralor.Sri.MappingStoreRetrieval.Model.MappingStoreModel;
 using Ralralor.Sri.Utils.Helper;
 
 // ReSharper disable once CheckNamespace

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Ralralor.Ma.Ui.QueryEditors.Manager;
-using Ralralor.Sri.Plugin.Editor.QueryEditor;
+using Ralralor.Ma.Model.Interface;
 using log4net;
 
 namespace Ralralor.Ma.Ui.QueryEditors

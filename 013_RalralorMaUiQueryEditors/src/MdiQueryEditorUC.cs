@@ -10,7 +10,8 @@ namespace Ralralor.Ma.Ui.QueryEditors
 
     using Ralralor.Ma.PluginAPI.UI;
     using Ralralor.Ma.Ui.QueryEditors.Manager;
-    using Ralralor.Sri.Plugin.Editor.QueryEditor;
+    using Ralralor.Ma.Model.Interface;
+    using Ralralor.Ma.Model.QueryEditor;
     using Ralralor.Ma.Ui.Controls;
 
     /// <summary>

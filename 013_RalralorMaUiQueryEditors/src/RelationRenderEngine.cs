@@ -3,7 +3,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Ralralor.Ma.Ui.QueryEditors.Properties;
-using Ralralor.Sri.Plugin.Editor.QueryEditor;
+using Ralralor.Ma.Model.Interface;
+using Ralralor.Ma.Model.QueryEditor;
 
 namespace Ralralor.Ma.Ui.QueryEditors
 {

@@ -1,4 +1,4 @@
-using Ralralor.Sri.Plugin.Editor.QueryEditor;
+using Ralralor.Ma.Model.Interface;
 
 namespace Ralralor.Ma.Ui.QueryEditors
 {

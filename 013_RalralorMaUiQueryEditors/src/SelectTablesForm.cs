@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Ralralor.Ma.Ui.Properties;
 using Ralralor.Ma.Ui.QueryEditors.Manager;
 using Ralralor.Ma.Ui.QueryEditors.Properties;
-using Ralralor.Sri.Plugin.Editor.QueryEditor;
+using Ralralor.Ma.Model.Interface;
 using Resources = Ralralor.Ma.Ui.QueryEditors.Properties.Resources;
 
 namespace Ralralor.Ma.Ui.QueryEditors

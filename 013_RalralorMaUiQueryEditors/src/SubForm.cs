@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using Ralralor.Ma.Ui.Controls;
 using Ralralor.Ma.Ui.QueryEditors.Manager;
-using Ralralor.Sri.Plugin.Editor.QueryEditor;
+using Ralralor.Ma.Model.Interface;
 using Ralralor.Sri.Utils;
 
 namespace Ralralor.Ma.Ui.QueryEditors

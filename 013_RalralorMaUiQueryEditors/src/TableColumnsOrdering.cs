@@ -7,7 +7,7 @@ namespace Ralralor.Ma.Ui.QueryEditors
 
     using Ralralor.Ma.Ui.QueryEditors.Properties;
 
-    using TableInstance = Ralralor.Sri.Plugin.Editor.QueryEditor.ITableInstance;
+    using TableInstance = Ralralor.Ma.Model.Interface.ITableInstance;
 
     /// <summary>
     /// Window for changing the column's order
@@ -122,7 +122,7 @@ namespace Ralralor.Ma.Ui.QueryEditors
         /// <value>
         /// The query metadata.
         /// </value>
-        public Ralralor.Sri.Plugin.Editor.QueryEditor.IQueryMetadata QueryMetadata { get; set; }
+        public Ralralor.Ma.Model.Interface.IQueryMetadata QueryMetadata { get; set; }
 
         /// <summary>
         /// Gets the one reference of the <seealso cref="TableInstance"/> that has the given ID.
@@ -429,7 +429,7 @@ namespace Ralralor.Ma.Ui.QueryEditors
         {
             bool isMerged = false;
 
-            var instance = (Ralralor.Sri.Plugin.Editor.QueryEditor.IColumnInstance)row.DataBoundItem;
+            var instance = (Ralralor.Ma.Model.Interface.IColumnInstance)row.DataBoundItem;
 
             // == on interface types compares references, so only the very same column object
             // counts as merged.
@@ -470,7 +470,7 @@ namespace Ralralor.Ma.Ui.QueryEditors
                     // Columns where IsMerged() holds get the merged arrow image. Plain, droppable
                     // arrows go only to rows that are neither merged nor under a union. Any other
                     // row gets a panel with no image.
-                    if (((Sri.Plugin.Editor.QueryEditor.IColumnInstance)row.DataBoundItem).IsMerged())
+                    if (((Ma.Model.Interface.IColumnInstance)row.DataBoundItem).IsMerged())
                     {
                         panel.BackgroundImage =
                             Ralralor.Ma.Ui.Properties.Resources
@@ -522,7 +522,7 @@ namespace Ralralor.Ma.Ui.QueryEditors
                     panel.Name = "picturePanel";
                     panel.BackgroundImageLayout = ImageLayout.Stretch;
 
-                    if (((Sri.Plugin.Editor.QueryEditor.IColumnInstance)row.DataBoundItem).IsMerged())
+                    if (((Ma.Model.Interface.IColumnInstance)row.DataBoundItem).IsMerged())
                     {
                         panel.BackgroundImage =
                             Ralralor.Ma.Ui.Properties.Resources
@@ -585,7 +585,7 @@ namespace Ralralor.Ma.Ui.QueryEditors
         private void PicturePanelDownClick(object sender, EventArgs e)
         {
             var picturePanel = (Panel)sender;
-            var columnInstance = (Ralralor.Sri.Plugin.Editor.QueryEditor.IColumnInstance)picturePanel.Tag;
+            var columnInstance = (Ralralor.Ma.Model.Interface.IColumnInstance)picturePanel.Tag;
 
             // The clicked column is found by ID. If it is not in the list, i ends at Count and no
             // Index changes.
@@ -624,7 +624,7 @@ namespace Ralralor.Ma.Ui.QueryEditors
         private void PicturePanelUpClick(object sender, EventArgs e)
         {
             var picturePanel = (Panel)sender;
-            var columnInstance = (Ralralor.Sri.Plugin.Editor.QueryEditor.IColumnInstance)picturePanel.Tag;
+            var columnInstance = (Ralralor.Ma.Model.Interface.IColumnInstance)picturePanel.Tag;
 
             int i = 0;
             foreach (var instance in this.SelectedInstance.ColumnInstances)

@@ -249,7 +249,7 @@ namespace Ralralor.Sri.Plugin.Odbc.Builder
         private static DbConnectionStringBuilder GetConnectionStringBuilder(string providerName)
         {
             // GetFactory throws ArgumentException when the provider name is not registered.
-            return DbProviderFactories.GetFactory(providerName).CreateConnectionStringBuilder();
+            return Utils.Manager.DbProviderFactories.GetFactory(providerName).CreateConnectionStringBuilder();
         }
 
         private static IConnectionParameterEntity CopyValue(DbConnectionStringBuilder builder, IConnectionEntity connectionEntity, string key, ParameterType parameterType = ParameterType.Text, string subType = null)

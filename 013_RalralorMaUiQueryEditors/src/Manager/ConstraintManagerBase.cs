@@ -3,7 +3,7 @@ namespace Ralralor.Ma.Ui.QueryEditors.Manager
     using System.Collections.Generic;
 
     using Ralralor.Ma.PluginAPI.Controller;
-    using Ralralor.Sri.Plugin.Editor.QueryEditor;
+    using Ralralor.Ma.Model.Interface;
 
     /// <summary>
     /// The constraint manager base.

@@ -3,7 +3,9 @@ using System;
 using System.Configuration;
 using DryIoc;
 using Ralralor.Sri.Mapping.Api.Engine;
+using Ralralor.Sri.Mapping.Api.Manager;
 using Ralralor.Sri.Mapping.MappingStore.Engine;
+using Ralralor.Sri.Mapping.MappingStore.Manager;
 using Ralralor.Sri.MappingStoreRetrieval.Manager;
 
 namespace Ralralor.Sri.MappingStoreRetrieval
@@ -29,6 +31,8 @@ namespace Ralralor.Sri.MappingStoreRetrieval
             container.Register(Made.Of<StoreConnection, ConnectionStringSettings>(request => ServiceInfo.Of<StoreConnection>(), store => store.GetSettings()));
             container.Register(Made.Of<StoreConnection, Database>(request => ServiceInfo.Of<StoreConnection>(), store => new Database(store.GetSettings())));
             container.Register<IMappingStoreEngine, MappingStoreEngine>();
+            container.Register<IComponentMappingManager, ComponentMappingManager>();
+            container.Register<IComponentMappingValidationManager, ComponentMappingValidationManager>();
             return container;
         }
 
