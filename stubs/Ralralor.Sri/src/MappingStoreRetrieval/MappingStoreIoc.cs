@@ -1,10 +1,16 @@
 // Stand-in for the maker's mapping-store library: its service container (MappingStoreIoc).
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using DryIoc;
+using Org.Sdmxsource.Sdmx.Api.Manager.Persist;
+using Org.Sdmxsource.Sdmx.Api.Manager.Retrieval.Mutable;
 using Ralralor.Sri.Mapping.Api.Engine;
 using Ralralor.Sri.Mapping.Api.Manager;
 using Ralralor.Sri.Mapping.MappingStore.Engine;
+using Ralralor.Sri.MappingStore.Store.Engine;
+using Ralralor.Sri.MappingStore.Store.Manager;
+using Ralralor.Sri.MappingStore.Store.Model;
 using Ralralor.Sri.Mapping.MappingStore.Manager;
 using Ralralor.Sri.MappingStoreRetrieval.Manager;
 
@@ -31,6 +37,12 @@ namespace Ralralor.Sri.MappingStoreRetrieval
             container.Register(Made.Of<StoreConnection, ConnectionStringSettings>(request => ServiceInfo.Of<StoreConnection>(), store => store.GetSettings()));
             container.Register(Made.Of<StoreConnection, Database>(request => ServiceInfo.Of<StoreConnection>(), store => new Database(store.GetSettings())));
             container.Register<IMappingStoreEngine, MappingStoreEngine>();
+            container.Register<MaintainableRefRetrieverEngine>();
+            container.Register<ISdmxMutableObjectRetrievalManager, MappingStoreMutableRetrievalManager>();
+            container.Register<ICrossReferenceMutableRetrievalManager, MappingStoreMutableRetrievalManager>();
+            container.Register<IMutableStructureSearchManager, MappingStoreMutableRetrievalManager>();
+            container.Register(Made.Of<StoreConnection, IStructurePersistenceManager>(
+                request => ServiceInfo.Of<StoreConnection>(), store => new MappingStoreManager(store.GetSettings(), new List<ArtefactImportStatus>())));
             container.Register<IComponentMappingManager, ComponentMappingManager>();
             container.Register<IComponentMappingValidationManager, ComponentMappingValidationManager>();
             return container;
