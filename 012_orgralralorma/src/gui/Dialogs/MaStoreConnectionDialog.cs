@@ -80,7 +80,7 @@ namespace org.ralralor.ma.gui.Dialogs
         /// <summary>
         /// The components
         /// </summary>
-        private IContainer components;
+        private System.ComponentModel.IContainer components;
 
         /// <summary>
         /// The next button

@@ -564,7 +564,7 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
             foreach (DataGridViewRow row in transcodingGrid.Rows)
             {
                 // Selected rows are taken under the current filter, unchanged.
-                if (type != DataTableType.Selected || row.Selected)
+                if (type != DataTableType.Selection || row.Selected)
                 {
                     bool newRow = true;
                     DataRow col = result.NewRow();
