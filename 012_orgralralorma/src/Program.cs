@@ -1,9 +1,11 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 using log4net.Config;
 using org.ralralor.ma.Builder;
 using org.ralralor.ma.gui;
+using org.ralralor.ma.gui.Dialogs;
 using org.ralralor.ma.gui.userControls.structure;
 using org.ralralor.ma.Helper;
 using org.ralralor.ma.Manager;
@@ -24,12 +26,38 @@ namespace org.ralralor.ma
         [STAThread]
         public static void Main()
         {
+            // The first-run dialog saves the store connection in a per-user configuration file
+            // and switches to it; later starts use it from the beginning.
+            string userConfig = Application.LocalUserAppDataPath + "\\MappingAssistant.exe.config";
+            if (File.Exists(userConfig))
+            {
+                AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", userConfig);
+                MaStoreConnectionDialog.ResetConfigMechanism(userConfig);
+            }
+
             XmlConfigurator.Configure();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono saves a user setting that was not changed as an empty value: each is marked
+            // changed before a save.
+            Settings.Default.SettingsSaving += (sender, e) =>
+                {
+                    foreach (SettingsProperty property in Settings.Default.Properties)
+                    {
+                        if (property.Attributes[typeof(UserScopedSettingAttribute)] != null)
+                        {
+                            Settings.Default[property.Name] = Settings.Default[property.Name];
+                        }
+                    }
+                };
             if (Settings.Default.UpdateSettings)
             {
-                Settings.Default.Upgrade();
+                // Mono keeps no previous versions: its Upgrade blanks every user setting.
+                if (Type.GetType("Mono.Runtime") == null)
+                {
+                    Settings.Default.Upgrade();
+                }
+
                 Settings.Default.UpdateSettings = false;
                 Settings.Default.Save();
             }

@@ -330,16 +330,16 @@ namespace org.ralralor.ma.gui
         }
 
         /// <summary>
-        /// Runs on the UI thread after TestDatabaseConnection. Closing the splash ends the modal
+        /// Runs on the UI thread after TestDatabaseConnection. Hiding the splash ends the modal
         /// ShowDialog in MainFormLoad. Any exception from the worker arrives here as e.Error.
         /// </summary>
         private void CheckDatabaseConnectionWrkRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (_splashDialog != null)
             {
-                _splashDialog.Close();
-
-                _splashDialog.Dispose();
+                // Hidden, not closed: on Mono a dialog shown from here while a closed splash's
+                // modal loop is still running returns Cancel at once.
+                _splashDialog.Hide();
             }
 
             // On a failed connection test the user picks a store again through FirstRun;

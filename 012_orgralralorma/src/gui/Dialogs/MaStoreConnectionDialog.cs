@@ -153,9 +153,20 @@ namespace org.ralralor.ma.gui.Dialogs
         /// <summary>
         /// Resets the configuration mechanism.
         /// </summary>
-        private static void ResetConfigMechanism()
+        internal static void ResetConfigMechanism(string configFile)
         {
             // these are internal static, so reflection is needed.
+            // Mono has none of these internals and ignores APP_CONFIG_FILE: there the file is set
+            // on the domain's own setup and a new configuration system is started.
+            if (typeof(ConfigurationManager).GetField("s_initState", BindingFlags.NonPublic | BindingFlags.Static) == null)
+            {
+                var setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((AppDomainSetup)setup.GetValue(AppDomain.CurrentDomain, null)).ConfigurationFile = configFile;
+                typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(
+                    null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+                return;
+            }
+
             typeof(ConfigurationManager).GetField("s_initState", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
             // These are internal static fields of ConfigurationManager, so no public API can clear
             // them. Resetting them makes the next read build a new configuration system from the
@@ -1141,7 +1152,7 @@ namespace org.ralralor.ma.gui.Dialogs
             // Points this AppDomain at the per-user file and then clears the cached configuration
             // state, so the next configuration read loads from that file. The reset must come
             // after SetData, or the old file stays cached.
-            ResetConfigMechanism();
+            ResetConfigMechanism(strUserConfigPath);
             // UpdateSettings drives a one-time Upgrade of the settings. The flag is cleared and
             // saved at once, so the upgrade does not repeat on later switches.
             if (Settings.Default.UpdateSettings)
