@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Ralralor.Ma.OracleDdbPlugin.Constant;
+using Ralralor.Quavevio.UI.DBConnectionDialog.Constant;
 
 // ReSharper disable once CheckNamespace
 namespace Ralralor.Ma.OracleDdbPlugin

@@ -4,7 +4,8 @@ using Ralralor.Ma.PluginAPI.Controller;
 using Ralralor.Ma.PluginAPI.Manager;
 using Ralralor.Ma.PluginAPI.UI;
 using Ralralor.Sri.MappingStoreRetrieval.Manager;
-using Ralralor.Ma.OracleDdbPlugin.Constant;
+using Ralralor.Quavevio.UI.DBConnectionDialog.Constant;
+using Ralralor.Quavevio.UI.DBConnectionDialog.Extension;
 
 // ReSharper disable once CheckNamespace
 namespace Ralralor.Ma.OracleDdbPlugin

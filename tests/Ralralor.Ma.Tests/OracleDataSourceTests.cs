@@ -2,7 +2,8 @@ namespace Ralralor.Ma.Tests
 {
     using System.Data.Common;
     using Ralralor.Ma.OracleDdbPlugin;
-    using Ralralor.Ma.OracleDdbPlugin.Constant;
+    using Ralralor.Quavevio.UI.DBConnectionDialog.Constant;
+    using Ralralor.Quavevio.UI.DBConnectionDialog.Extension;
     using Ralralor.Ma.OracleDdbPlugin.Extension;
     using Ralralor.Ma.OracleDdbPlugin.UI;
     using Ralralor.Sri.MappingStoreRetrieval.Model.MappingStoreModel;
