@@ -531,3 +531,29 @@ BEGIN
     SET p_pk = LAST_INSERT_ID();
 END$$
 DELIMITER ;
+
+-- The SDMX period codes of each frequency, the codelists MA:CL_PERIOD_<F> that time transcoding
+-- rules point to (as PeriodCodelist lists them): S1..S2, T1..T3, Q1..Q4, 01..12, 01..53.
+DELIMITER $$
+CREATE PROCEDURE SEED_PERIOD_CODELIST(IN p_freq VARCHAR(1), IN p_prefix VARCHAR(1), IN p_count INT)
+BEGIN
+    DECLARE i INT DEFAULT 1;
+    DECLARE cl BIGINT;
+    INSERT INTO ARTEFACT (ID, VERSION, AGENCY, IS_FINAL) VALUES (CONCAT('CL_PERIOD_', p_freq), '1.0', 'MA', 1);
+    SET cl = LAST_INSERT_ID();
+    INSERT INTO CODELIST (CL_ID) VALUES (cl);
+    INSERT INTO LOCALISED_STRING (TYPE, LANGUAGE, TEXT, ART_ID) VALUES ('Name', 'en', CONCAT('Periods of frequency ', p_freq), cl);
+    WHILE i <= p_count DO
+        INSERT INTO ITEM (ID) VALUES (IF(p_prefix = '', LPAD(i, 2, '0'), CONCAT(p_prefix, i)));
+        INSERT INTO DSD_CODE (LCD_ID, CL_ID) VALUES (LAST_INSERT_ID(), cl);
+        INSERT INTO LOCALISED_STRING (TYPE, LANGUAGE, TEXT, ITEM_ID) SELECT 'Name', 'en', ID, ITEM_ID FROM ITEM WHERE ITEM_ID = LAST_INSERT_ID();
+        SET i = i + 1;
+    END WHILE;
+END$$
+DELIMITER ;
+CALL SEED_PERIOD_CODELIST('S', 'S', 2);
+CALL SEED_PERIOD_CODELIST('T', 'T', 3);
+CALL SEED_PERIOD_CODELIST('Q', 'Q', 4);
+CALL SEED_PERIOD_CODELIST('M', '', 12);
+CALL SEED_PERIOD_CODELIST('W', '', 53);
+DROP PROCEDURE SEED_PERIOD_CODELIST;

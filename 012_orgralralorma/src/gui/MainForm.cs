@@ -41,6 +41,7 @@ namespace org.ralralor.ma.gui
         /// </summary>
         private bool _cancelWizard;
         private UserControl _currentCentralPanel;
+        private RunWorkerCompletedEventArgs _connectionCheck;
 
         /// <summary>
         /// Signature of the setup wizard. CloseToolStripButtonClick runs it through Invoke, so it
@@ -330,18 +331,22 @@ namespace org.ralralor.ma.gui
         }
 
         /// <summary>
-        /// Runs on the UI thread after TestDatabaseConnection. Hiding the splash ends the modal
-        /// ShowDialog in MainFormLoad. Any exception from the worker arrives here as e.Error.
+        /// Runs on the UI thread after TestDatabaseConnection. Closing the splash ends the modal
+        /// ShowDialog in MainFormLoad, which then goes on with <see cref="ConnectionChecked"/>.
         /// </summary>
         private void CheckDatabaseConnectionWrkRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (_splashDialog != null)
-            {
-                // Hidden, not closed: on Mono a dialog shown from here while a closed splash's
-                // modal loop is still running returns Cancel at once.
-                _splashDialog.Hide();
-            }
+            // Mono loses an exit asked for while the splash's modal loop runs, and a hidden splash
+            // leaves this form disabled: the splash is only closed here.
+            _connectionCheck = e;
+            _splashDialog.Close();
+        }
 
+        /// <summary>
+        /// Any exception from the connection test arrives here as e.Error.
+        /// </summary>
+        private void ConnectionChecked(RunWorkerCompletedEventArgs e)
+        {
             // On a failed connection test the user picks a store again through FirstRun;
             // cancelling that dialog exits the application.
             if (e.Error != null)
@@ -356,7 +361,10 @@ namespace org.ralralor.ma.gui
             }
             // Order matters: version check, then login, then the language selector and wizard, all
             // against the store confirmed above.
-            CheckUpgrade();
+            if (!CheckUpgrade())
+            {
+                return;
+            }
             if (!DoLogin())
             {
                 return;
@@ -489,9 +497,9 @@ namespace org.ralralor.ma.gui
         /// <summary>
         /// An older store can be upgraded only if the user agrees; declining closes the form. A
         /// store newer than RequiredDBVersion is rejected with an exception naming the store's
-        /// version.
+        /// version. Returns false when the program ends instead.
         /// </summary>
-        private void CheckUpgrade()
+        private bool CheckUpgrade()
         {
             var upgradeHelper = new UpgradeHelper(MappingStoreDbManager.Connection);
             if (upgradeHelper.UpgradeNeeded)
@@ -508,13 +516,13 @@ namespace org.ralralor.ma.gui
                     if (!FirstRun())
                     {
                         Application.Exit();
-                        return;
+                        return false;
                     }
                 }
                 else
                 {
                     Close();
-                    return;
+                    return false;
                 }
                
             }
@@ -527,6 +535,8 @@ namespace org.ralralor.ma.gui
                                                         upgradeHelper.DBVersion); 
                 }
             }
+
+            return true;
         }
 
         /// <summary>
@@ -617,6 +627,8 @@ namespace org.ralralor.ma.gui
             this.languageSelector1.Name = "languageSelector1";
             this.languageSelector1.Size = new System.Drawing.Size(127, 27);
             this.languageSelector1.Text = "languageSelector1";
+            // Mono sizes the top tool strip panel to its first row only: room is made for this strip.
+            toolStripContainer1.TopToolStripPanel.MinimumSize = new Size(0, toolStrip1.Bottom);
 
             Refresh();
         }
@@ -652,6 +664,7 @@ namespace org.ralralor.ma.gui
                     _splashDialog = new SplashDialog();
                 }
                _splashDialog.ShowDialog();
+               ConnectionChecked(_connectionCheck);
             }
             catch (Exception exception)
             {

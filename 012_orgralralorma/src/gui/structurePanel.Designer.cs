@@ -252,6 +252,9 @@ namespace org.ralralor.ma.gui {
 
 		public structurePanel(MainForm mainForm) {
 			InitializeComponent();
+			org.ralralor.ma.Extension.BindingSourceExtension.FollowParentRow(fKDSDSetComponentSetBindingSource, "FK_DSDSet_ComponentSet");
+			org.ralralor.ma.Extension.BindingSourceExtension.FollowParentRow(codelistSetBindingSource, "DSDSet_CodelistSet");
+			org.ralralor.ma.Extension.BindingSourceExtension.FollowParentRow(codeSetBindingSource, "FK_CodelistSet_CodeSet");
 			this.mainForm = mainForm;
 			Categories = new global::System.Data.DataTable();
 			initiliaseTableAdapters();
@@ -2352,7 +2355,6 @@ namespace org.ralralor.ma.gui {
 			// 
 			dSDSetBindingSource.DataMember = "DSDSet";
 			dSDSetBindingSource.DataSource = maStoreDataSet;
-			dSDSetBindingSource.Sort = "AGENCY,ID,VERSION";
 			// 
 			// maStoreDataSet
 			// 
@@ -2873,6 +2875,8 @@ namespace org.ralralor.ma.gui {
 			((global::System.ComponentModel.ISupportInitialize)(dSDSetBindingSource)).EndInit
 				();
 			((global::System.ComponentModel.ISupportInitialize)(maStoreDataSet)).EndInit();
+			// Set after EndInit: Mono refuses a sort while the binding source is still initialising.
+			dSDSetBindingSource.Sort = "AGENCY,ID,VERSION";
 			toolStrip2.ResumeLayout(false);
 			toolStrip2.PerformLayout();
 			mainStrComponenteToolStripContainer.ContentPanel.ResumeLayout(false);

@@ -47,6 +47,8 @@ namespace org.ralralor.ma.gui.Dialogs
     {
         private static readonly ILog _log = LogManager.GetLogger(typeof(TranscodedQueryTest));
 
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
         private static readonly Regex _timePeriodValidate = new Regex(@"^[12][09][0-9]{2}(-((Q[1-4])|(W[1-5][0-9])|(H[12])|([01][0-9])|([01][0-9]-[0-3][0-9])))?$");
 
         private const string AllConstrains = "[All constrains]";
@@ -236,6 +238,11 @@ namespace org.ralralor.ma.gui.Dialogs
             }
 
             base.Dispose(disposing);
+            // The results file goes after the result list, disposed above, has closed it.
+            if (disposing)
+            {
+                this._temporaryFileManager.Dispose();
+            }
         }
 
         private IDataQuery BuildQuery()
@@ -340,6 +347,8 @@ namespace org.ralralor.ma.gui.Dialogs
                     {
                         this.InitTimeConstrain();
                     }
+
+                    this.constrainsGrid_CellValueChanged(null, null);
                 }
             }
         }
@@ -378,6 +387,18 @@ namespace org.ralralor.ma.gui.Dialogs
                 {
                     this.showSelectedUnCodedComponentConstrain();
                 }
+
+                // Mono binds a column to its property only when the data source is set, and its grid
+                // fails on the new row of a bound list: the list is bound again, and a blank entry,
+                // renewed once filled, stands in for the new row.
+                if (IsMono)
+                {
+                    var constrains = this.constrainsGrid.DataSource;
+                    this.constrainsGrid.AllowUserToAddRows = false;
+                    this.constrainsGrid.DataSource = null;
+                    this.constrainsGrid.DataSource = constrains;
+                    this.constrainsGrid_CellValueChanged(null, null);
+                }
             }
             else
             {
@@ -403,6 +424,24 @@ namespace org.ralralor.ma.gui.Dialogs
                     e.Cancel = true;
                     MessageBox.Show("Invalid SDMX Period. Valid formats are :\n<4 digit year>-<period>.\nE.g. 2003-02 (Monthly), 2001-Q4 (Quarterly), 1993 (Annual).\nPlease refer to SDMX-ML Standard for more details.", @"Error Invalid SDMX Period", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+            }
+        }
+
+        private void constrainsGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            var constrains = this.constrainsGrid.DataSource as BindingList<Constrain>;
+            if (IsMono && constrains != null && (constrains.Count == 0 || !string.IsNullOrEmpty(constrains[constrains.Count - 1].Value)))
+            {
+                constrains.Add(new Constrain());
+            }
+        }
+
+        private void constrainsGrid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            // Mono's editing combo box shows its first code for an empty cell, and keeps it.
+            if (IsMono && e.Control is ComboBox comboBox && string.IsNullOrEmpty(this.constrainsGrid.CurrentCell.Value as string))
+            {
+                comboBox.SelectedIndex = -1;
             }
         }
 
@@ -737,6 +776,14 @@ namespace org.ralralor.ma.gui.Dialogs
                 this.timeEndColumn.DataPropertyName = null;
                 this.constrainsGrid.DataSource = null;
                 this.constrainsGrid.Rows.Clear();
+                // Blank entries (Mono's stand-in for the new row) are dropped.
+                foreach (var constrains in this._constrains.Where(pair => pair.Key != this._timeDimension).Select(pair => pair.Value))
+                {
+                    foreach (var blank in constrains.Where(constrain => string.IsNullOrEmpty(constrain.Value)).ToList())
+                    {
+                        constrains.Remove(blank);
+                    }
+                }
 
                 if (this.selectConstrains.SelectedItem == this._allConstrains)
                 {
@@ -815,7 +862,8 @@ namespace org.ralralor.ma.gui.Dialogs
             // an existing column. Example: ID "A" and TEXT "Annual" display as "[A] - Annual".
             DataColumn dc = csDt.Columns.Add("MA_DISPLAY");
             dc.Expression = "'[' + ID + '] - ' + TEXT";
-            this.valueComboColumn.DisplayMember = "MA_DISPLAY";
+            // Mono's combo box cell keeps the text it shows as its value: there it shows the code ID.
+            this.valueComboColumn.DisplayMember = IsMono ? "ID" : "MA_DISPLAY";
             this.valueComboColumn.Visible = true;
             this.valueComboColumn.DataPropertyName = "Value";
             this.valueComboColumn.DataSource = csDt;
@@ -836,9 +884,10 @@ namespace org.ralralor.ma.gui.Dialogs
             this.timeStartColumn.Visible = true;
             this.timeEndColumn.Visible = true;
             this.valuesColumn.Visible = false;
-            this.constrainsGrid.DataSource = this._constrains[this._timeDimension];
+            // Named before binding: Mono binds a column to its property only when the data source is set.
             this.timeStartColumn.DataPropertyName = "StartTime";
             this.timeEndColumn.DataPropertyName = "EndTime";
+            this.constrainsGrid.DataSource = this._constrains[this._timeDimension];
             this.constrainsGrid.CellValidating += this.constrainsGrid_CellValidating;
         }
 
@@ -1121,6 +1170,8 @@ namespace org.ralralor.ma.gui.Dialogs
             this.constrainsGrid.TabIndex = 3;
             this.constrainsGrid.RowContextMenuStripNeeded += new System.Windows.Forms.DataGridViewRowContextMenuStripNeededEventHandler(this.ConstrainsGridRowContextMenuStripNeeded);
             this.constrainsGrid.SelectionChanged += new System.EventHandler(this.constrainsGrid_SelectionChanged);
+            this.constrainsGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.constrainsGrid_CellValueChanged);
+            this.constrainsGrid.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.constrainsGrid_EditingControlShowing);
 
             // componentsColq
             this.componentsColq.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;

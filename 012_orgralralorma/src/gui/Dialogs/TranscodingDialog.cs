@@ -53,6 +53,9 @@ namespace org.ralralor.ma.gui.Dialogs
         {
             InitializeComponent();
             InitializeComponentEx();
+            // Mono's ListBox selects the first item when its DataSource is set, which SelectionMode.None
+            // refuses; the lists get None back in OnLoad.
+            localCodesListBox.SelectionMode = sdmxCodesListBox.SelectionMode = SelectionMode.One;
             // A null dataflow row means no access, which hides Save and Enable in OnLoad and
             // disables every editing action.
             _canAccess = dataflowRow != null && SecuritySystem.CanAccess(dataflowRow.MAP_SET_ID, ProtectedEntity.MappingSet);
@@ -183,6 +186,7 @@ namespace org.ralralor.ma.gui.Dialogs
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            localCodesListBox.SelectionMode = sdmxCodesListBox.SelectionMode = SelectionMode.None;
             // This runs after the constructor, so it replaces the Save and Enable visibility that
             // the constructor set in each of its branches. The Load event is raised inside
             // base.OnLoad, so TranscodingDialogLoad has already started the fill worker by the

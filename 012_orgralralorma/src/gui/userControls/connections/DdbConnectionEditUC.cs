@@ -158,7 +158,18 @@ namespace org.ralralor.ma.gui.userControls.connections
 
             this._parameters.ChangeConnectionRow();
             this._entity.DBType = (string)this.typeComboBox.SelectedItem;
-            var builder = new DbConnectionStringBuilder();
+            DbConnectionStringBuilder builder;
+            try
+            {
+                // The provider's own builder writes the settings as its connections read them.
+                builder = DbProviderFactories.GetFactory(DatabaseType.GetProviderName(this._entity.DBType)).CreateConnectionStringBuilder();
+            }
+            catch (ArgumentException)
+            {
+                // A provider not installed here (e.g. Oracle's): the settings are kept as they are.
+                builder = new DbConnectionStringBuilder();
+            }
+
             foreach (var setting in this._parameters.GetSettings())
             {
                 builder[setting.Key] = setting.Value;

@@ -31,6 +31,17 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
             get { return this._mappingSetTreeUC; }
         }
 
+        /// <summary>
+        /// Mono lays out no docked child of a control resized while its layout was suspended, as the
+        /// main form does when it opens a panel (nor with font scaling, so this control has none):
+        /// the table is laid out once the panel is in place.
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            this.BeginInvoke(new MethodInvoker(this.PerformLayout));
+        }
+
         private void InitializeComponent()
         {
             this.mappingTableLayoutPanel = new TableLayoutPanel();
@@ -50,8 +61,6 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
             this._mappingSetTreeUC.Dock = DockStyle.Fill;
             this._mappingSetTreeUC.Name = "mappingSetTreeUC";
 
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.mappingTableLayoutPanel);
             this.Name = "MappingSetUC";
             this.Size = new Size(1013, 660);

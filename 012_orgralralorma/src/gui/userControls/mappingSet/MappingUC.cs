@@ -1045,6 +1045,10 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
                         row.DefaultCellStyle.ForeColor = SystemColors.ControlText;
                     }
                 }
+
+                // Mono does not repaint a row whose DefaultCellStyle changes.
+                this.dsdDataGridView.Invalidate();
+                this.newMappingDatasetComponentsSetDataGridView.Invalidate();
             }
         }
 

@@ -12,6 +12,10 @@ namespace org.ralralor.ma.gui.userControls.structure
     using org.ralralor.ma.gui.userControls.structure.Tree;
     using org.ralralor.ma.helpers;
     using Org.Sdmxsource.Sdmx.SdmxObjects.Model.Mutable.CategoryScheme;
+    using System.Linq;
+    using Org.Sdmxsource.Sdmx.Api.Manager.Retrieval.Mutable;
+    using Org.Sdmxsource.Sdmx.Api.Model.Mutable.Codelist;
+    using Org.Sdmxsource.Sdmx.Api.Model.Mutable.ConceptScheme;
 
     /// <summary>
     /// Turns category tree node tags into SDMX references and fetches the structures through
@@ -24,6 +28,21 @@ namespace org.ralralor.ma.gui.userControls.structure
         /// GetStructure, true from GetStructureStub. The second argument is always false here.
         /// </summary>
         private readonly Dictionary<Type, Func<IMaintainableRefObject, bool, bool, IIdentifiableMutableObject>> _keyedByType;
+
+        /// <summary>
+        /// Fills the retrievers, one for each structure type that the callers request.
+        /// </summary>
+        public StructureRetrievalManager(ISdmxMutableObjectRetrievalManager retrievalManager)
+        {
+            this._keyedByType = new Dictionary<Type, Func<IMaintainableRefObject, bool, bool, IIdentifiableMutableObject>>
+            {
+                { typeof(ICategorySchemeMutableObject), (r, latest, stub) => retrievalManager.GetMutableCategorySchemeObjects(r, latest, stub).FirstOrDefault() },
+                { typeof(IDataflowMutableObject), (r, latest, stub) => retrievalManager.GetMutableDataflowObjects(r, latest, stub).FirstOrDefault() },
+                { typeof(IDataStructureMutableObject), retrievalManager.GetMutableDataStructure },
+                { typeof(IConceptSchemeMutableObject), retrievalManager.GetMutableConceptScheme },
+                { typeof(ICodelistMutableObject), retrievalManager.GetMutableCodelist }
+            };
+        }
 
         /// <summary>
         /// Gets the maintainable refence.

@@ -67,7 +67,8 @@ namespace org.ralralor.ma.gui.userControls.userManagement
             // CategoriesUC
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Inherit: on Mono a scaled parent moves this control but keeps its size while Font scales its children.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.btnShowCategories);
             this.Controls.Add(this.txtCategories);
             this.Name = "CategoriesUC";

@@ -64,7 +64,8 @@ namespace org.ralralor.ma.gui.userControls.userManagement
             this.cmbUserType.Name = "cmbUserType";
             this.cmbUserType.Size = new System.Drawing.Size(121, 21);
             this.cmbUserType.TabIndex = 2;
-            this.cmbUserType.TextChanged += new System.EventHandler(this.cmbUserType_TextChanged);
+            // SelectedIndexChanged: Mono raises no TextChanged when a DropDownList selection changes.
+            this.cmbUserType.SelectedIndexChanged += new System.EventHandler(this.cmbUserType_TextChanged);
             // 
             // label1
             // 

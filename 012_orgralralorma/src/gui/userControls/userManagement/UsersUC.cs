@@ -50,6 +50,8 @@ namespace org.ralralor.ma.gui.userControls.userManagement
             this.users.Clear();
             userAdapter.Fill(this.users);
             this.dgvUsers.DataSource = this.users;
+            // Mono raises DataBindingComplete only when DataSource changes, not when this bound table is refilled.
+            this.dgvUsers_DataBindingComplete(this.dgvUsers, null);
         }
         
 

@@ -10,7 +10,7 @@ namespace org.ralralor.ma.store.maTableAdapters.MaStoreDataSetTableAdapters
         }
 
         /// <summary>
-        /// Deleting a user is blocked while connections or datasets it owns remain.
+        /// Deleting a user is blocked while connections, datasets or mapping sets it owns remain.
         /// </summary>
         protected override void AddDependencies()
         {
@@ -23,6 +23,11 @@ namespace org.ralralor.ma.store.maTableAdapters.MaStoreDataSetTableAdapters
             d.foreignKey = "USER_ID";
             d.maGuiAdapter = new DATASETTableAdapter();
             this.BlockingDependenciesCollection.Add("Datasets", d);
+
+            d = new Dependency();
+            d.foreignKey = "USER_ID";
+            d.maGuiAdapter = new MAPPING_SETTableAdapter();
+            this.BlockingDependenciesCollection.Add("Mapping Sets", d);
         }
 
         /// <summary>

@@ -62,6 +62,12 @@ namespace Ralralor.Sri.MappingStoreRetrieval.Manager
             return this.Get<ICodelistMutableObject>(SdmxStructureEnumType.CodeList, maintainableReference, true, returnStub).FirstOrDefault();
         }
 
+        /// <summary>The data structure, its highest version when several match, or null.</summary>
+        public IDataStructureMutableObject GetMutableDataStructure(IMaintainableRefObject maintainableReference, bool returnLatest, bool returnStub)
+        {
+            return this.Get<IDataStructureMutableObject>(SdmxStructureEnumType.Dsd, maintainableReference, true, returnStub).FirstOrDefault();
+        }
+
         public IList<IMaintainableMutableObject> GetCrossReferencingStructures(IMaintainableMutableObject structure, bool returnStub, params SdmxStructureType[] structures)
         {
             return this._engines.RetrieveRelated(structure.AsReference(), true, returnStub)

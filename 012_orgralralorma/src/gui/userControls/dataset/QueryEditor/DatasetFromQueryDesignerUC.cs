@@ -719,7 +719,8 @@ namespace org.ralralor.ma.gui.userControls.dataset.QueryEditor
 
             // The value is kept so CellValueChanged can find the alias being renamed and can
             // restore it when the new name is rejected.
-            oldValue = columnsDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+            // Mono raises CellEnter while the grid is being filled, before the cell holds its value.
+            oldValue = Convert.ToString(columnsDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
         }
 
         /// <summary>

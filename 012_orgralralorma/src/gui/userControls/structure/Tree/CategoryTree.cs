@@ -367,7 +367,8 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree
             if (eventArgs.Cancel == false)
             {
                 treeView1.BeginUpdate();
-                treeView1.Nodes.Remove(selectedNode);
+                // Removed from its own collection: Mono's root collection ignores a nested node.
+                selectedNode.Remove();
                 treeView1.EndUpdate();
                 // Only this node's own URN key is removed; keys of categories beneath it stay in
                 // the map.

@@ -186,18 +186,21 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree {
 
         /// <summary>
         /// Deep copy of the subtree: text, images, context menu and a cloned tag. Name, NodeFont
-        /// and ToolTipText are not copied, so the drop code copies NodeFont itself. The cloned tags
-        /// have a null Parent.
+        /// and ToolTipText are not copied, so the drop code copies NodeFont itself. The cloned tag
+        /// keeps the source's Parent (a move elsewhere sets another); the cloned children's tags
+        /// have the clone as Parent, so later moves and removals find their parents.
         /// </summary>
         private TreeNode CloneTreeNode(TreeNode node)
         {
             TreeNode result = new TreeNode(node.Text, node.ImageIndex, node.SelectedImageIndex);
             result.Tag = ((NodeTag)node.Tag).Clone();
+            ((NodeTag)result.Tag).Parent = ((NodeTag)node.Tag).Parent;
             result.ContextMenuStrip = node.ContextMenuStrip;
 
             foreach (TreeNode n in node.Nodes)
             {
                 TreeNode next = this.CloneTreeNode(n);
+                ((NodeTag)next.Tag).Parent = (NodeTag)result.Tag;
                 result.Nodes.Add(next);
             }
             return result;
@@ -593,10 +596,10 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree {
                                                         ContextMenu contextMenu = new ContextMenu();
                                                         contextMenu.MenuItems.Add("Move Under", new EventHandler(this.OnCmClickMoveUnder));
                                                         contextMenu.MenuItems.Add("Change Position", new EventHandler(this.OnCmClickChangePosition));
-                                                        contextMenu.Show(this, this.PointToClient(Cursor.Position));
                                                         // The menu handlers read [source, target, copy] from
-                                                        // this Tag by position.
+                                                        // this Tag by position. Set first: on Mono, Show runs the click.
                                                         contextMenu.Tag = new object[] { this._sourceNode, targetNode, copyNode };
+                                                        contextMenu.Show(this, this.PointToClient(Cursor.Position));
                                                         return;
                                                     }
                                                     // Category under other category
@@ -677,8 +680,8 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree {
                                                             ContextMenu contextMenu = new ContextMenu();
                                                             contextMenu.MenuItems.Add("Move", new EventHandler(this.OnCmClickMove));
                                                             contextMenu.MenuItems.Add("Copy", new EventHandler(this.OnCmClickCopy));
-                                                            contextMenu.Show(this, this.PointToClient(Cursor.Position));
                                                             contextMenu.Tag = new object[] { this._sourceNode, targetNode, copyNode };
+                                                            contextMenu.Show(this, this.PointToClient(Cursor.Position));
                                                             return;
                                                         }
                                                     }

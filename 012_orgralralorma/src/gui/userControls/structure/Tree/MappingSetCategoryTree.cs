@@ -147,7 +147,7 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree
 
 			node.Tag = tag;
 			node.Text = tag.Id;
-			node.ToolTipText = tag.Name;
+			node.ToolTipText = tag.Description;
 			// Only a non-negative SysId gives the node a Name, for example SysId 12 gives "ms12".
 			// Otherwise Name stays as the constructor left it.
 			if (row.SysId > -1)

@@ -27,6 +27,9 @@ namespace Org.Sdmxsource.Sdmx.Api.Manager.Retrieval.Mutable
 
         /// <summary>Gets the codelist, or null when there is none.</summary>
         ICodelistMutableObject GetMutableCodelist(IMaintainableRefObject maintainableReference, bool returnLatest, bool returnStub);
+
+        /// <summary>Gets the data structure, or null when there is none.</summary>
+        IDataStructureMutableObject GetMutableDataStructure(IMaintainableRefObject maintainableReference, bool returnLatest, bool returnStub);
     }
 
     public interface ICrossReferenceMutableRetrievalManager
