@@ -275,6 +275,21 @@ namespace Ralralor.Ma.Ui.QueryEditors
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void BtnOkClick(object sender, EventArgs e)
         {
+            // Mono's grid keeps a row for every click on its new row: those left without an operator are dropped.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (IAllowedValues allowedValues in this._constraintManager.Constraints)
+                {
+                    for (int i = allowedValues.Values.Count - 1; i >= 0; i--)
+                    {
+                        if (string.IsNullOrEmpty(allowedValues.Values[i].Operator))
+                        {
+                            allowedValues.Values.RemoveAt(i);
+                        }
+                    }
+                }
+            }
+
             this.DialogResult = DialogResult.OK;
         }
 

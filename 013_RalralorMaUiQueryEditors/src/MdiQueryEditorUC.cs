@@ -755,7 +755,15 @@ namespace Ralralor.Ma.Ui.QueryEditors
 			subForm.AsForm.Closing += this.SubFormOnClosing;
 			subForm.AsForm.Activated += this.SubFormOnSubFormActivated;
 			subForm.AsForm.Scroll += (sender, args) => { this.RefreshAll(); };
-			subForm.AsForm.MdiParent = this.ParentForm;
+			// Mono refuses an MDI child in another control's collection: there the form is only made a child control.
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				subForm.AsForm.TopLevel = false;
+			}
+			else
+			{
+				subForm.AsForm.MdiParent = this.ParentForm;
+			}
 			// Forms live inside mainPanel, so they scroll with it and ResizeByPercentage finds
 			// them among its controls.
 			subForm.AsForm.Parent = this.mainPanel;

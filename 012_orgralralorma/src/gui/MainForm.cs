@@ -606,10 +606,10 @@ namespace org.ralralor.ma.gui
         private void ExitToolStripMenuItemClick(object sender, EventArgs e)
         {
             // ValidationConstraints.None validates every child control, not only enabled ones,
-            // before the language prompt and exit.
+            // before the exit. The language prompt comes from OnClosing, which the exit raises:
+            // asked here too, it came twice.
             if (ValidateChildren(ValidationConstraints.None))
             {
-                SaveCurrentLanguageQuestion();
                 Application.Exit();
             }
         }

@@ -255,6 +255,14 @@ namespace org.ralralor.ma.gui {
 			org.ralralor.ma.Extension.BindingSourceExtension.FollowParentRow(fKDSDSetComponentSetBindingSource, "FK_DSDSet_ComponentSet");
 			org.ralralor.ma.Extension.BindingSourceExtension.FollowParentRow(codelistSetBindingSource, "DSDSet_CodelistSet");
 			org.ralralor.ma.Extension.BindingSourceExtension.FollowParentRow(codeSetBindingSource, "FK_CodelistSet_CodeSet");
+			// Mono adds bound rows without RowsAdded and draws no image for an empty cell.
+			componentDataGridView.DataBindingComplete += (sender, e) => {
+				foreach (global::System.Windows.Forms.DataGridViewRow row in componentDataGridView.Rows) {
+					row.Cells[componentTypeImage.Index].Value = componentTypeImage.Image;
+				}
+
+				componentDataGridView_RowsAdded(sender, new global::System.Windows.Forms.DataGridViewRowsAddedEventArgs(0, componentDataGridView.Rows.Count));
+			};
 			this.mainForm = mainForm;
 			Categories = new global::System.Data.DataTable();
 			initiliaseTableAdapters();
@@ -1501,7 +1509,8 @@ namespace org.ralralor.ma.gui {
 			var rowCollection = runWorkerCompletedEventArgs.Result as global::System.Collections.Generic.Stack
 				<global::System.Windows.Forms.DataGridViewRow>;
 			while (rowCollection != null && rowCollection.Count > 0) {
-				dsdGridVIew.Rows.Remove(rowCollection.Pop());
+				// Through the binding source: Mono's bound grid leaves the data source unchanged.
+				dSDSetBindingSource.Remove(rowCollection.Pop().DataBoundItem);
 			}
 		}
 

@@ -1113,9 +1113,9 @@ namespace org.ralralor.ma.gui.Dialogs
             _scriptsSelectedIndex = 0;
             foreach (var script in this._transcodingView.TableInfo.ScriptCollection)
             {
-                // The combo holds copies of the stored scripts, each keeping its id, title and
-                // content. Index 0 is always the blank scratch entry.
-                toolStripComboBoxScripts.Items.Add(new Ralralor.Ma.Model.TranscodingScript(script.ScriptId, script.Title, script.Content));
+                // The combo holds the stored scripts themselves, so that their edits and deletion
+                // reach the saved table info. Index 0 is always the blank scratch entry.
+                toolStripComboBoxScripts.Items.Add(script);
             }
         }
 

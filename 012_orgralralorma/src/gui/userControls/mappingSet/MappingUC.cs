@@ -1469,6 +1469,8 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
             }
 
             DataGridViewRow row = addNewMappingInMappingGrid(newMapping);
+            // Mono keeps the other rows selected even though the grid allows one.
+            mappingsdataGridView.ClearSelection();
             row.Selected = true;
 
             // Now clear the two boxes

@@ -15,6 +15,7 @@ using Org.Sdmxsource.Sdmx.SdmxObjects.Model.Mutable.DataStructure;
 using Org.Sdmxsource.Sdmx.SdmxObjects.Model.Mutable.MetadataStructure;
 using Org.Sdmxsource.Sdmx.Util.Objects.Reference;
 using Org.Sdmxsource.Util.Extensions;
+using Ralralor.Sdmxsource.Extension.Constant;
 using Ralralor.Sri.MappingStore.Store.Engine;
 using Ralralor.Sri.MappingStore.Store.Extension;
 using Ralralor.Sri.MappingStoreRetrieval.Manager;
@@ -151,8 +152,20 @@ namespace Ralralor.Sri.MappingStoreRetrieval.Engine
                     maintainable = dataStructure;
                     break;
                 case SdmxStructureEnumType.Dataflow:
-                    var dataStructureId = this._database.ExecuteScalar<long>("SELECT DSD_ID FROM DATAFLOW WHERE DF_ID = @sysId", new { sysId });
-                    maintainable = new DataflowMutableCore { DataStructureRef = new StructureReferenceImpl(this._references.Retrieve(dataStructureId), SdmxStructureEnumType.Dsd) };
+                    var flow = this._database.Query("SELECT DSD_ID, PRODUCTION, EXTERNAL_USAGE FROM DATAFLOW WHERE DF_ID = @sysId", new { sysId }).Single();
+                    maintainable = new DataflowMutableCore { DataStructureRef = new StructureReferenceImpl(this._references.Retrieve((long)flow.DSD_ID), SdmxStructureEnumType.Dsd) };
+                    // The store keeps these flags in DATAFLOW; the program reads them as annotations: Production
+                    // marks a dataflow not in production, InUsage one in external usage.
+                    if ((int)flow.PRODUCTION == 0)
+                    {
+                        maintainable.Annotations.Add(CustomAnnotationType.Production.ToAnnotation<AnnotationMutableCore>());
+                    }
+
+                    if ((int)flow.EXTERNAL_USAGE == 1)
+                    {
+                        maintainable.Annotations.Add(CustomAnnotationType.InUsage.ToAnnotation<AnnotationMutableCore>());
+                    }
+
                     break;
                 case SdmxStructureEnumType.Categorisation:
                     var link = this._database.Query("SELECT G.ART_ID, G.CAT_ID, C.CAT_SCH_ID FROM CATEGORISATION G INNER JOIN CATEGORY C ON C.CAT_ID = G.CAT_ID WHERE G.CATN_ID = @sysId", new { sysId }).Single();

@@ -1247,7 +1247,8 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
             {
                 Name = "Component " + componentName,
                 Tag = "sdmx",
-                DataPropertyName = "Component " + componentName
+                DataPropertyName = "Component " + componentName,
+                CellTemplate = new CodeComboBoxCell()
             };
 
             DataTable d = _parentDialog.CodeSetAdapter.GetDataByCodeListID(cl_id);
@@ -1659,8 +1660,8 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
             {
                 var cbo = (DataGridViewComboBoxEditingControl)e.Control;
                 // The cell width minus the scroll bar and one pixel. MeasureItem and DropDown read
-                // this value.
-                maxWidth = cbo.EditingControlDataGridView.CurrentCell.Size.Width - SystemInformation.VerticalScrollBarWidth - 1;
+                // this value. Mono gives the editing control its grid only after this event.
+                maxWidth = this.transcodingGrid.CurrentCell.Size.Width - SystemInformation.VerticalScrollBarWidth - 1;
                 cbo.DropDownWidth = maxWidth + SystemInformation.VerticalScrollBarWidth;
 
                 // The grid hands back the same editing combo box, so handlers are removed before
@@ -2109,6 +2110,19 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
             }
 
             _transcodingDialog.StopProgressBar();
+        }
+
+        /// <summary>
+        /// Mono parses the display text of an edited combo box cell as its value: this cell takes the
+        /// value of the item selected in the editing combo box.
+        /// </summary>
+        private class CodeComboBoxCell : DataGridViewComboBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+            {
+                var combo = this.DataGridView == null ? null : this.DataGridView.EditingControl as ComboBox;
+                return combo == null ? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter) : combo.SelectedValue ?? DBNull.Value;
+            }
         }
     }
 }

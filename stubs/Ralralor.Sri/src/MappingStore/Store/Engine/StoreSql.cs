@@ -7,6 +7,7 @@ using Org.Sdmxsource.Sdmx.Api.Constants;
 using Org.Sdmxsource.Sdmx.Api.Model.Mutable.Base;
 using Org.Sdmxsource.Sdmx.Api.Model.Objects.Reference;
 using Org.Sdmxsource.Sdmx.SdmxObjects.Model.Mutable.Base;
+using Ralralor.Sdmxsource.Extension.Constant;
 using Ralralor.Sri.MappingStore.Store.Extension;
 using Ralralor.Sri.MappingStoreRetrieval.Manager;
 
@@ -126,7 +127,8 @@ namespace Ralralor.Sri.MappingStore.Store.Engine
         /// <summary>Stores the annotations, linked to their owner in <paramref name="linkTable"/> by <paramref name="ownerColumn"/>.</summary>
         internal static void InsertAnnotations(this Database database, string linkTable, string ownerColumn, long ownerId, IAnnotableMutableObject annotable)
         {
-            foreach (var annotation in annotable.Annotations)
+            // Production and InUsage stand for the DATAFLOW flags (see the retrieval), so they are not stored.
+            foreach (var annotation in annotable.Annotations.Where(a => a.FromAnnotation() != CustomAnnotationType.Production && a.FromAnnotation() != CustomAnnotationType.InUsage))
             {
                 var annotationId = database.Insert("ANNOTATION", new { ID = annotation.Id, TITLE = annotation.Title, TYPE = annotation.Type, URL = annotation.Uri == null ? null : annotation.Uri.OriginalString }, "ANN_ID");
                 database.Execute("INSERT INTO " + linkTable + " (" + ownerColumn + ", ANN_ID) VALUES (@ownerId, @annotationId)", new { ownerId, annotationId });

@@ -11,10 +11,12 @@ namespace Ralralor.Sdmxsource.Extension.Constant
     {
         /// <summary>Not one of the program's annotations.</summary>
         None,
+        /// <summary>Marks a dataflow not in production; the program names it both ways.</summary>
         Production,
-        NotProduction,
+        NotProduction = Production,
+        /// <summary>Marks a dataflow in external usage, i.e. not in usage; named both ways too.</summary>
         InUsage,
-        NotInUsage,
+        NotInUsage = InUsage,
         Order,
         SysOrderRecord,
         DataReportingPeriod
