@@ -28,12 +28,12 @@ namespace Ralralor.Ma.Tests
     using Xunit;
 
     /// <summary>
-    /// Mapping sets, mappings, transcodings, special mappings, production flags and headers, on the test
-    /// structures copied under agency MAPT (so that no other test's mapping set is touched) and a DDB table OBS.
-    /// Mappings are stored as MappingUC saves them; the rest goes through the classes the dialogs call.
+    /// Mapping sets, mappings, transcodings, special mappings, production flags and headers, on TEST:DF_TEST
+    /// and a DDB table OBS. Mappings are stored as MappingUC saves them; the rest goes through the classes the
+    /// dialogs call. Each test's mapping sets are removed afterwards and the dataflow gets its own back.
     /// </summary>
     [Collection("Store")]
-    public class MappingTests
+    public class MappingTests : IDisposable
     {
         private const string Ddb = "ma_mapping_test";
 
@@ -41,18 +41,23 @@ namespace Ralralor.Ma.Tests
 
         private readonly Database _db;
 
+        private readonly long? _previous;
+
         public MappingTests(StoreFixture store)
         {
             this._db = store.Database;
             Assert.NotNull(MappingStoreDbManager.Connection); // registers the store with the table adapters, as the login does
-            if (this.Scalar("SELECT COUNT(*) FROM ARTEFACT WHERE AGENCY = 'MAPT'") > 0)
+            if (this.Scalar("SELECT COUNT(*) FROM ARTEFACT WHERE ID = 'DF_TEST'") == 0)
+            {
+                new FileSystemController().ImportStructure(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../data/structures.xml"));
+            }
+
+            this._previous = this._db.ExecuteScalar<long?>("SELECT MAP_SET_ID FROM DATAFLOW WHERE DF_ID = @df", new { df = this.Dataflow });
+            if (this.Scalar("SELECT COUNT(*) FROM DATASET WHERE NAME = @Ddb", new { Ddb }) > 0)
             {
                 return;
             }
 
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../data/structures.xml")).Replace("\"TEST\"", "\"MAPT\""));
-            new FileSystemController().ImportStructure(file);
             new PluginManager().GetInstance<RolesImporter>().Write();
             string ddb = StoreFixture.CreateDatabase(Ddb);
             using (var connection = new MySqlConnection(ddb))
@@ -74,13 +79,18 @@ namespace Ralralor.Ma.Tests
 
         private long Dataflow
         {
-            get { return this.Scalar("SELECT ART_ID FROM ARTEFACT A INNER JOIN DATAFLOW D ON D.DF_ID = A.ART_ID WHERE A.AGENCY = 'MAPT'"); }
+            get { return this.Scalar("SELECT ART_ID FROM ARTEFACT A INNER JOIN DATAFLOW D ON D.DF_ID = A.ART_ID WHERE A.AGENCY = 'TEST' AND A.ID = 'DF_TEST'"); }
+        }
+
+        public void Dispose()
+        {
+            this.Scalar("UPDATE DATAFLOW SET MAP_SET_ID = @previous WHERE DF_ID = @df; DELETE FROM MAPPING_SET WHERE ID LIKE 'MS17%'; SELECT 0", new { previous = this._previous, df = this.Dataflow });
         }
 
         [Fact]
         public void MappingSetGoesIntoProductionOnlyWhenCompleteThenOutAndIsRemoved()
         {
-            long set = this.NewMappingSet("MS_PROD");
+            long set = this.NewMappingSet("MS17PROD");
             this.Map(set, "FREQ", "FREQ_C");
             this.Map(set, "REF_AREA", "AREA");
             var service = new MappingService(new MappingRepository());
@@ -123,7 +133,7 @@ namespace Ralralor.Ma.Tests
         [Fact]
         public void CodedTranscodingRulesAndScriptsAreWrittenChangedAndDeleted()
         {
-            long map = this.Map(this.NewMappingSet("MS_CODED"), "FREQ", "FREQ_C");
+            long map = this.Map(this.NewMappingSet("MS17CODED"), "FREQ", "FREQ_C");
             var settings = new MappingStoreConnectionManager().MappingStoreConnectionStringSettings;
             var info = new NewTranscodingManager(settings).Run(map);
             long codelist = this.Scalar("SELECT CL_ID FROM COMPONENT C INNER JOIN DATAFLOW D ON D.DSD_ID = C.DSD_ID WHERE D.DF_ID = @df AND C.ID = 'FREQ'", new { df = this.Dataflow });
@@ -187,7 +197,7 @@ namespace Ralralor.Ma.Tests
             Assert.Equal(new[] { "Q1", "Q2", "Q3", "Q4" }, periods[quarterly.EnumType].Keys.OrderBy(code => code));
             Assert.Equal(2, periods[TimeFormat.GetTimeFormatFromCodeId("S").EnumType].Count);
 
-            long map = this.Map(this.NewMappingSet("MS_TIME"), "TIME_PERIOD", "YEAR_C", "PERIOD_C");
+            long map = this.Map(this.NewMappingSet("MS17TIME"), "TIME_PERIOD", "YEAR_C", "PERIOD_C");
             var info = this.TimeTranscoding(map);
             Assert.False(info.Enabled);
             info.Enabled = true;
@@ -221,22 +231,22 @@ namespace Ralralor.Ma.Tests
         [Fact]
         public void LastUpdatedUpdatedStatusAndHeaderAreStoredAndCleared()
         {
-            this.NewMappingSet("MS_SPECIAL");
+            this.NewMappingSet("MS17SPECIAL");
             long dataset = this.Scalar("SELECT DS_ID FROM DATASET WHERE NAME = @Ddb", new { Ddb });
             Func<string, Tuple<string, long>> column = name => Tuple.Create(name, this.Scalar("SELECT COL_ID FROM DATASET_COLUMN WHERE DS_ID = @dataset AND NAME = @name", new { dataset, name }));
             var executor = new DatabaseExecutor();
-            executor.SaveConstantValue("2021-03-01 10:00:00Z", "MS_SPECIAL", "LAST_UP");
-            Assert.Equal("2021-03-01 10:00:00Z", executor.GetMapIdAndConstant("MS_SPECIAL", "LAST_UP").Item2);
-            executor.SaveDatasetColumn(column("LAST_UPD"), "MS_SPECIAL", dataset, "LAST_UP");
-            Assert.Equal(string.Empty, executor.GetMapIdAndConstant("MS_SPECIAL", "LAST_UP").Item2);
-            Assert.Equal("LAST_UPD", executor.GetColumnNameAndId(executor.GetMapIdAndConstant("MS_SPECIAL", "LAST_UP").Item1, dataset).Item1);
-            executor.SaveOff("MS_SPECIAL", "LAST_UP");
-            Assert.Null(executor.GetMapIdAndConstant("MS_SPECIAL", "LAST_UP"));
+            executor.SaveConstantValue("2021-03-01 10:00:00Z", "MS17SPECIAL", "LAST_UP");
+            Assert.Equal("2021-03-01 10:00:00Z", executor.GetMapIdAndConstant("MS17SPECIAL", "LAST_UP").Item2);
+            executor.SaveDatasetColumn(column("LAST_UPD"), "MS17SPECIAL", dataset, "LAST_UP");
+            Assert.Equal(string.Empty, executor.GetMapIdAndConstant("MS17SPECIAL", "LAST_UP").Item2);
+            Assert.Equal("LAST_UPD", executor.GetColumnNameAndId(executor.GetMapIdAndConstant("MS17SPECIAL", "LAST_UP").Item1, dataset).Item1);
+            executor.SaveOff("MS17SPECIAL", "LAST_UP");
+            Assert.Null(executor.GetMapIdAndConstant("MS17SPECIAL", "LAST_UP"));
 
             // Updated Status: the column's codes become rules to the update-status codes.
-            executor.SaveDatasetColumn(column("UPD"), "MS_SPECIAL", dataset, "UP_STATUS");
-            new CreateTranscodingAndSave().Run(column("UPD"), "MS_SPECIAL", new Dictionary<string, string> { { "Append", "N" }, { "Replace", "R" }, { "Delete", "D" } });
-            long map = (long)executor.GetMapIdAndConstant("MS_SPECIAL", "UP_STATUS").Item1;
+            executor.SaveDatasetColumn(column("UPD"), "MS17SPECIAL", dataset, "UP_STATUS");
+            new CreateTranscodingAndSave().Run(column("UPD"), "MS17SPECIAL", new Dictionary<string, string> { { "Append", "N" }, { "Replace", "R" }, { "Delete", "D" } });
+            long map = (long)executor.GetMapIdAndConstant("MS17SPECIAL", "UP_STATUS").Item1;
             Assert.Equal(new[] { "D=Delete", "N=Append", "R=Replace" }, this.Rules(map));
 
             // Header information cleared: header, parties, contacts and their texts.
@@ -252,7 +262,7 @@ namespace Ralralor.Ma.Tests
             return Convert.ToInt64(this._db.ExecuteScalar<object>(sql, param));
         }
 
-        /// <summary>A new mapping set of the MAPT dataflow over the dataset, as MappingUC saves one.</summary>
+        /// <summary>A new mapping set of the dataflow over the dataset, as MappingUC saves one.</summary>
         private long NewMappingSet(string id)
         {
             long set = this.Scalar("INSERT INTO MAPPING_SET (ID, DS_ID, USER_ID) SELECT @id, DS_ID, 1 FROM DATASET WHERE NAME = @Ddb; SELECT LAST_INSERT_ID()", new { id, Ddb });
@@ -286,7 +296,7 @@ namespace Ralralor.Ma.Tests
 
         private CustomAnnotationType[] DataflowAnnotations()
         {
-            var dataflow = new PluginManager().GetInstance<ISdmxMutableObjectRetrievalManager>().GetMutableDataflowObjects(new MaintainableRefObjectImpl("MAPT", "DF_TEST", "1.0"), false, false).Single();
+            var dataflow = new PluginManager().GetInstance<ISdmxMutableObjectRetrievalManager>().GetMutableDataflowObjects(new MaintainableRefObjectImpl("TEST", "DF_TEST", "1.0"), false, false).Single();
             return dataflow.Annotations.Select(annotation => annotation.FromAnnotation()).Where(type => type != CustomAnnotationType.None).ToArray();
         }
 

@@ -832,11 +832,12 @@ namespace org.ralralor.ma.gui.Dialogs
                 script.Status = Ralralor.Ma.Model.RecordStatus.Deleted;
             }
 
-            toolStripComboBoxScripts.Items.RemoveAt(_scriptsSelectedIndex);
             // Resetting the index to -1 before selecting the scratch entry stops the selection
             // handler from writing the editor text back into a slot. After RemoveAt that slot
-            // holds a different script.
+            // holds a different script. It is reset before RemoveAt, which raises the handler on Mono.
+            int removed = _scriptsSelectedIndex;
             _scriptsSelectedIndex = -1;
+            toolStripComboBoxScripts.Items.RemoveAt(removed);
             toolStripComboBoxScripts.SelectedIndex = 0;
         }
 
