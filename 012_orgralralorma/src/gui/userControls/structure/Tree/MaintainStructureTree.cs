@@ -110,8 +110,8 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree {
         }
 
         /// <summary>
-        /// Mirrors a category move in the SDMX mutable objects. The copy's tag is a clone with no
-        /// Parent, so the old parent is read from sourceNodeTag.Parent, which must be set.
+        /// Mirrors a category move in the SDMX mutable objects. The old parent is read from
+        /// sourceNodeTag.Parent, which must be set.
         /// </summary>
         private static void MoveCategoryNode(TreeNode copyNode, NodeTag sourceNodeTag, NodeTag targetNodeTag)
         {
