@@ -907,7 +907,7 @@ namespace org.ralralor.ma.gui.userControls.dataset
                             // show list of dependencies
                             var dlgD = new ShowDependenciesDialog();
                             dlgD.SetDependencies(dependencies);
-                            dlgD.SetIdentifier("DDB Connection \"" + owner + "\"");
+                            dlgD.SetIdentifier("DataSet \"" + owner + "\"");
                             dlgD.ShowDialog();
 
                             // Rollback changes.
