@@ -1,9 +1,3 @@
-using System.Data;
-using System.Data.Common;
-using System.Globalization;
-
-using Ralralor.Ma.Model;
-using Ralralor.Sri.MappingStoreRetrieval.Helper;
 using Ralralor.Sri.MappingStoreRetrieval.Manager;
 
 namespace Ralralor.Ma.Transcoding.Engine
@@ -11,7 +5,7 @@ namespace Ralralor.Ma.Transcoding.Engine
     /// <summary>
     /// Deletes the scripts of the transcoding of a mapping.
     /// </summary>
-    public class DeleteScript : TranscodingWriterBase
+    public class DeleteScript : DeleteTranscoding
     {
         /// <summary>
         /// {0} receives the provider-specific parameter name of the map id.
@@ -23,24 +17,8 @@ namespace Ralralor.Ma.Transcoding.Engine
         /// </summary>
         /// <param name="database">The database.</param>
         public DeleteScript(Database database)
-            : base(database)
+            : base(database, SqlDeleteScripts)
         {
-        }
-
-        /// <summary>
-        /// Deletes the scripts in the caller's transaction.
-        /// </summary>
-        /// <param name="tableInfo">The table information.</param>
-        /// <param name="connection">The connection.</param>
-        /// <param name="transaction">The transaction.</param>
-        public override void Write(TranscodingTableInfo tableInfo, DbConnection connection, DbTransaction transaction)
-        {
-            var sql = string.Format(CultureInfo.InvariantCulture, SqlDeleteScripts, this.Database.BuildParameterName("p_map_id"));
-            using (var command = DbHelper.CreateCommand(connection, sql, transaction))
-            {
-                DbHelper.CreateParameter(command, "p_map_id", DbType.Int64).Value = tableInfo.ComponentMapping.MappingId;
-                command.ExecuteNonQuery();
-            }
         }
     }
 }
