@@ -1369,6 +1369,19 @@ namespace Ralralor.Ma.Ui.QueryEditors
 		/// </summary>
 		private void InitialiseControls()
 		{
+			// Mono: its ToolStripPanel rows follow TabIndex (the join strip hid under the main one) and keep each
+			// strip at full width without overflow, so there the strips are docked on top of the editor instead.
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				foreach (var strip in new[] { this.tableStrip, this.relationToolStrip, this.mainToolStrip })
+				{
+					strip.Dock = DockStyle.Top;
+					this.toolStripContainer1.ContentPanel.Controls.Add(strip);
+				}
+
+				this.toolStripContainer1.TopToolStripPanelVisible = false;
+			}
+
 			this.mainPanel.MouseDown += this.MainPanelOnMouseDown;
 			this.mainPanel.AutoScroll = true;
 

@@ -23,6 +23,7 @@ namespace Ralralor.Ma.Tests
     using Ralralor.Ma.Model.Interface;
     using Ralralor.Ma.PluginAPI.Manager;
     using Ralralor.Ma.PluginAPI.UI;
+    using Ralralor.Ma.Ui.QueryEditors;
     using Ralralor.Ma.Ui.QueryEditors.Custom;
     using Ralralor.Ma.Ui.QueryEditors.Custom.Builder;
     using Ralralor.Ma.Ui.QueryEditors.Manager;
@@ -205,6 +206,26 @@ namespace Ralralor.Ma.Tests
             Assert.Equal(
                 "obs_value KEY_TAG TAG_VALUE|32 country FR|32 sex M|41 country DE|41 sex F|5 country BE|5 sex M|6 country BE|6 sex F",
                 string.Join("|", this.Rows(manager.GetSqlQuery(this.Ddatabase(), metadata))));
+        }
+
+        [Fact]
+        public void VisualEditorShowsItsToolStripsOneUnderAnotherWithinItsWidth()
+        {
+            var manager = new MdiQueryEditorManager();
+            IQueryMetadata metadata = manager.CreateQueryMetadata();
+            new SelectTableDialogManager(metadata, Provider().GetLocalDatabaseController(this.Ddatabase())).AddTable("population");
+            using (var form = new Form { Width = 600 })
+            {
+                var editor = new MdiQueryEditorUC { Dock = DockStyle.Fill, DdbDatabase = this.Ddatabase(), DdbProvider = Provider() };
+                editor.EditorMetadata = manager.WriteQueryMetadata(metadata);
+                form.Controls.Add(editor);
+                form.Show();
+
+                // Mono's tool strip rows had put the join strip (union) under the main one, and no strip overflowed.
+                var strips = new[] { "mainToolStrip", "relationToolStrip", "tableStrip" }.Select(name => Find<ToolStrip>(editor, name)).ToArray();
+                Assert.True(strips[0].Bottom <= strips[1].Top && strips[1].Bottom <= strips[2].Top);
+                Assert.All(strips, strip => Assert.True(strip.Right <= editor.Width));
+            }
         }
 
         [Fact]

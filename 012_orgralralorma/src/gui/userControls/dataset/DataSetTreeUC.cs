@@ -1067,7 +1067,8 @@ namespace org.ralralor.ma.gui.userControls.dataset
                 // These colours mark the node being edited. removeDatasetUC restores the tree's
                 // colours.
                 this.lastDatasetNode.BackColor = Color.Black;
-                this.lastDatasetNode.ForeColor = Color.White;
+                // Mono: a selected node of an unfocused tree is drawn without its BackColor, so white text vanished.
+                this.lastDatasetNode.ForeColor = Type.GetType("Mono.Runtime") != null ? Color.Gray : Color.White;
                 ((MainForm)this.ParentForm).StatusBarText = "Modifying DataSet  " + this.lastDatasetNode.Text;
                 this.connectionTreeView.SelectedNode = this.lastDatasetNode;
                 this.datasetSplitContainer.SuspendLayout();
