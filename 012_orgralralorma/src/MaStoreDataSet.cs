@@ -542,7 +542,8 @@ namespace org.ralralor.ma.store.maTableAdapters
             public CodeSetRow(DataRowBuilder builder) : base(builder) { }
             public string ID { get => this.Get<string>(); set => this.Set(value); }
             public long LCD_ID { get => this.Get<long>(); set => this.Set(value); }
-            public string TEXT { get => this.Get<string>(); set => this.Set(value); }
+            // Empty, not null, without a name (e.g. the blank row of the code combos): the description match compares every text.
+            public string TEXT { get => this.Get<string>() ?? string.Empty; set => this.Set(value); }
             public bool IsIDNull() => this.IsNull("ID");
         }
 

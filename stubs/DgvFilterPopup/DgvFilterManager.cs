@@ -142,7 +142,8 @@ namespace DgvFilterPopup
 
             foreach (KeyValuePair<DataGridViewColumn, DgvTextBoxColumnFilter> pair in this._filters.ToList())
             {
-                if (pair.Key.DataGridView != this._grid)
+                // Mono: a column removed by Columns.Clear() keeps its DataGridView, so membership is asked of the grid.
+                if (!this._grid.Columns.Contains(pair.Key))
                 {
                     this._filters.Remove(pair.Key);
                 }

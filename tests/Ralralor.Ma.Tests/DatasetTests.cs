@@ -226,6 +226,8 @@ namespace Ralralor.Ma.Tests
                 Assert.True(strips[0].Bottom <= strips[1].Top && strips[1].Bottom <= strips[2].Top);
                 Assert.All(strips, strip => Assert.True(strip.Right <= editor.Width));
             }
+
+            Application.DoEvents(); // Mono: messages left by the closed editor would end the next dialog at once
         }
 
         [Fact]

@@ -5,13 +5,16 @@ namespace Ralralor.Ma.Tests
     using System.Data;
     using System.IO;
     using System.Linq;
+    using System.Windows.Forms;
     using MySql.Data.MySqlClient;
     using org.ralralor.ma.Builder;
     using org.ralralor.ma.Controller;
+    using org.ralralor.ma.gui.Dialogs;
     using org.ralralor.ma.gui.userControls.mappingSet;
     using org.ralralor.ma.gui.userControls.mappingSet.transcoding;
     using org.ralralor.ma.gui.userControls.mappingSet.util;
     using org.ralralor.ma.Helper;
+    using org.ralralor.ma.helpers;
     using org.ralralor.ma.Manager;
     using org.ralralor.ma.Repository.Impl;
     using org.ralralor.ma.Services.Impl;
@@ -163,6 +166,50 @@ namespace Ralralor.Ma.Tests
             // Clear transcoding: the transcoding itself is deleted.
             new DeleteTranscodingManager(settings).Save(new ExistingTranscodingManager(settings).Run(map));
             Assert.Equal(0L, this.Scalar("SELECT COUNT(*) FROM TRANSCODING WHERE MAP_ID = @map", new { map }));
+        }
+
+        [Fact]
+        public void CodedTranscodingDialogImportsCodesMatchesSynchronisesAndImportsRules()
+        {
+            long map = this.Map(this.NewMappingSet("MS17MATCH"), "FREQ", "FREQ_C");
+            var set = new org.ralralor.ma.MaStoreDataSet();
+            new DATASETTableAdapter().FillByName(set.DATASET, Ddb);
+            new DB_CONNECTIONTableAdapter().Fill(set.DB_CONNECTION);
+            new NewMappingDatasetComponentsSetTableAdapter().FillByDatasetId(set.NewMappingDatasetComponentsSet, set.DATASET[0].DS_ID);
+            new NewMappingDsdComponentsSetTableAdapter().FillByDsdId(set.NewMappingDsdComponentsSet, this.Scalar("SELECT DSD_ID FROM DATAFLOW WHERE DF_ID = @df", new { df = this.Dataflow }));
+            var item = new MappingItemVO { Map_id = map };
+            item.Components.Add("FREQ");
+            item.Columns.Add("FREQ_C");
+            string csv = Path.GetTempFileName();
+            LanguageHelper.SetCurrentLanguage(null, "en"); // code names in English, as the language selector sets it
+            using (var dialog = new TranscodingDialog(set.NewMappingDatasetComponentsSet, set.NewMappingDsdComponentsSet, item, null, set.DATASET[0], set.DB_CONNECTION.FindByCONNECTION_ID(set.DATASET[0].CONNECTION_ID)))
+            using (var view = new CodedComponentTranscodingUC(dialog))
+            {
+                view.CreateControl();
+                File.WriteAllText(csv, "Column FREQ_C;Description FREQ_C\nA;Annual\nQ.;Quarterly\nY;Yearly\n");
+                view.importCodes(csv);
+                view.populateGui();
+
+                // Code match: A as it is, Q. without its dot; Y is no code. Description match ranks every code by
+                // its name, the blank "(none)" entry of the code list too.
+                Assert.Equal(2, view.autoMatch("FREQ_C", "FREQ"));
+                var codes = (org.ralralor.ma.MaStoreDataSet.CodeSetDataTable)((DataGridViewComboBoxColumn)view.getDataGridView().Columns["Component FREQ"]).DataSource;
+                Assert.Equal("Q", codes.OrderBy(code => StringCompare.GetJaccardDistance("Quarter", code.TEXT)).First().ID);
+
+                // Synchronise adds the DDB's codes not listed yet; unassigned codes give no rule.
+                view.Sync();
+                Assert.Equal(new[] { "A", "Q.", "QQ", "Y" }, view.TableInfo.TranscodingDataTable.Rows.Cast<DataRow>().Select(row => (string)row["Column FREQ_C"]).OrderBy(code => code, StringComparer.Ordinal));
+                view.save();
+                Assert.Equal(new[] { "A=A", "Q.=Q" }, this.Rules(map));
+
+                // Rules from CSV as exported replace them; a code not in the code list leaves its rule out.
+                File.WriteAllText(csv, "\"Column FREQ_C\";\"Component FREQ\"\n\"Y\";\"A\"\n\"QQ\";\"Q\"\n\"Z\";\"X\"\n");
+                view.importRules(csv);
+                view.save();
+                Assert.Equal(new[] { "QQ=Q", "Y=A" }, this.Rules(map));
+            }
+
+            File.Delete(csv);
         }
 
         [Fact]

@@ -125,6 +125,9 @@ namespace org.ralralor.ma.gui.Dialogs
 
                 saveButton.Enabled = enableToolStripButton.Enabled = _canAccess;
                 _transcodingView = new CodedComponentTranscodingUC(this);
+                // A view never shown is not among the dialog's controls: it goes with the dialog all the same, and
+                // stops following language changes.
+                this.Disposed += (sender, e) => ((Control)_transcodingView).Dispose();
                 SetupScriptsEvaluator();
                 this._syncWorker.DoWork += SyncWorkerOnDoWork;
                 this._syncWorker.RunWorkerCompleted += SyncWorkerOnRunWorkerCompleted;

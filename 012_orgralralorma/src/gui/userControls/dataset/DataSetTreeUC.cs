@@ -1066,9 +1066,11 @@ namespace org.ralralor.ma.gui.userControls.dataset
                 this.lastDatasetNode = this.clickedNode;
                 // These colours mark the node being edited. removeDatasetUC restores the tree's
                 // colours.
-                this.lastDatasetNode.BackColor = Color.Black;
-                // Mono: a selected node of an unfocused tree is drawn without its BackColor, so white text vanished.
-                this.lastDatasetNode.ForeColor = Type.GetType("Mono.Runtime") != null ? Color.Gray : Color.White;
+                // Mono draws the selected node of an unfocused tree on the tree's own BackColor, where white
+                // text does not show: there the edited dataset gets dark text on a light background.
+                bool mono = Type.GetType("Mono.Runtime") != null;
+                this.lastDatasetNode.BackColor = mono ? Color.LightGray : Color.Black;
+                this.lastDatasetNode.ForeColor = mono ? Color.Black : Color.White;
                 ((MainForm)this.ParentForm).StatusBarText = "Modifying DataSet  " + this.lastDatasetNode.Text;
                 this.connectionTreeView.SelectedNode = this.lastDatasetNode;
                 this.datasetSplitContainer.SuspendLayout();

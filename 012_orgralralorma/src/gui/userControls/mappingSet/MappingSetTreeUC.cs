@@ -1103,8 +1103,11 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
 
             //// otherwise create and add it to the display
             this.lastMappingSetNode = currentNode;
-            this.lastMappingSetNode.BackColor = Color.Black;
-            this.lastMappingSetNode.ForeColor = Color.White;
+            // Mono draws the selected node of an unfocused tree on the tree's own BackColor, where white
+            // text does not show: there the open set gets dark text on a light background.
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            this.lastMappingSetNode.BackColor = mono ? Color.LightGray : Color.Black;
+            this.lastMappingSetNode.ForeColor = mono ? Color.Black : Color.White;
             var parentForm = (MainForm)this.ParentForm;
             parentForm.StatusBarText = "Modifying Mapping Set  " + this.lastMappingSetNode.Text;
 
