@@ -49,8 +49,8 @@ namespace Ralralor.Ma.Tests
             {
                 ddb.Open();
                 new MySqlCommand(
-                    "CREATE TABLE OBS (FREQ_CODE VARCHAR(5), AREA VARCHAR(5), YR VARCHAR(4), DT DATE, VAL DOUBLE, STATUS VARCHAR(1)); INSERT INTO OBS VALUES"
-                    + " ('Y','EU','2001',NULL,1.5,'A'), ('Y','XX','2002',NULL,2.5,'E'), ('K','EU',NULL,'2001-02-15',10,'A'), ('K','BE',NULL,'2001-05-01',11,'A'), ('K','EU',NULL,'2002-11-30',12,'P'), ('Z','EU','2001',NULL,99,'A')",
+                    "CREATE TABLE OBS (FREQ_CODE VARCHAR(5), AREA VARCHAR(5), YR VARCHAR(4), QTR VARCHAR(2), DT DATE, VAL DOUBLE, STATUS VARCHAR(1)); INSERT INTO OBS VALUES"
+                    + " ('Y','EU',NULL,NULL,'2001-06-30',1.5,'A'), ('Y','XX',NULL,NULL,'2002-01-01',2.5,'E'), ('K','EU','2001','q1',NULL,10,'A'), ('K','BE','2001','q2',NULL,11,'A'), ('K','EU','2002','q4',NULL,12,'P'), ('Z','EU',NULL,NULL,'2001-01-01',99,'A')",
                     ddb).ExecuteNonQuery();
             }
 
@@ -81,7 +81,7 @@ namespace Ralralor.Ma.Tests
                 var all = new HashSet<IDataQuerySelection>();
 
                 // [All] rows: FREQ by its rules (the row of local code Z, which has none, is left out), TIME_PERIOD
-                // from the year column (A) or the date column (Q), REF_AREA as it is.
+                // from the date column (A) or the year and quarter columns, each whole (Q), REF_AREA as it is.
                 using (var wrapper = Retrieve(query(0, null, null, all), false))
                 {
                     Assert.Equal(new[] { "FREQ", "REF_AREA", "TIME_PERIOD", "OBS_STATUS", "OBS_VALUE" }, wrapper.Columns);
@@ -104,7 +104,7 @@ namespace Ralralor.Ma.Tests
                 Assert.Equal(new[] { "Q BE 2001-Q2" }, Rows(Retrieve(query(0, "2001-Q2", "2001", quarterly), false), 3));
                 using (var wrapper = Retrieve(query(1, "2001", "2001", quarterly), true))
                 {
-                    Assert.Equal(new[] { "FREQ", "REF_AREA", "TIME_PERIOD", "OBS_STATUS", "OBS_VALUE", "FREQ_CODE", "AREA", "YR", "DT", "VAL", "STATUS" }, wrapper.Columns);
+                    Assert.Equal(new[] { "FREQ", "REF_AREA", "TIME_PERIOD", "OBS_STATUS", "OBS_VALUE", "FREQ_CODE", "AREA", "YR", "QTR", "DT", "VAL", "STATUS" }, wrapper.Columns);
                     Assert.Equal("Q EU 2001-Q1 A 10 K EU", Assert.Single(Rows(wrapper, 7)));
                 }
             }

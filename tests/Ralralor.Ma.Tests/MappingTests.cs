@@ -5,6 +5,7 @@ namespace Ralralor.Ma.Tests
     using System.Data;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
     using MySql.Data.MySqlClient;
     using org.ralralor.ma.Builder;
@@ -13,6 +14,7 @@ namespace Ralralor.Ma.Tests
     using org.ralralor.ma.gui.userControls.mappingSet;
     using org.ralralor.ma.gui.userControls.mappingSet.transcoding;
     using org.ralralor.ma.gui.userControls.mappingSet.util;
+    using org.ralralor.ma.gui.userControls.structure.Tree;
     using org.ralralor.ma.Helper;
     using org.ralralor.ma.helpers;
     using org.ralralor.ma.Manager;
@@ -183,9 +185,10 @@ namespace Ralralor.Ma.Tests
             string csv = Path.GetTempFileName();
             LanguageHelper.SetCurrentLanguage(null, "en"); // code names in English, as the language selector sets it
             using (var dialog = new TranscodingDialog(set.NewMappingDatasetComponentsSet, set.NewMappingDsdComponentsSet, item, null, set.DATASET[0], set.DB_CONNECTION.FindByCONNECTION_ID(set.DATASET[0].CONNECTION_ID)))
-            using (var view = new CodedComponentTranscodingUC(dialog))
+            using (var view = new CodedComponentTranscodingUC(dialog) { Dock = DockStyle.Fill })
+            using (var form = new Form { Controls = { view }, Size = new System.Drawing.Size(900, 600) })
             {
-                view.CreateControl();
+                form.Show();
                 File.WriteAllText(csv, "Column FREQ_C;Description FREQ_C\nA;Annual\nQ.;Quarterly\nY;Yearly\n");
                 view.importCodes(csv);
                 view.populateGui();
@@ -198,9 +201,24 @@ namespace Ralralor.Ma.Tests
 
                 // Synchronise adds the DDB's codes not listed yet; unassigned codes give no rule.
                 view.Sync();
-                Assert.Equal(new[] { "A", "Q.", "QQ", "Y" }, view.TableInfo.TranscodingDataTable.Rows.Cast<DataRow>().Select(row => (string)row["Column FREQ_C"]).OrderBy(code => code, StringComparer.Ordinal));
+                Assert.Equal(new[] { string.Empty, "A", "Q.", "QQ", "Y" }, view.TableInfo.TranscodingDataTable.Rows.Cast<DataRow>().Select(row => (string)row["Column FREQ_C"]).OrderBy(code => code, StringComparer.Ordinal)); // the blank rule: the grid's new row on Mono
+
+                // A local code typed in the grid's last row and ended with Enter makes a rule once it has its code.
+                var grid = view.getDataGridView();
+                var cell = grid.GetCellDisplayRectangle(0, grid.Rows.Count - 1, false);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+                foreach (var mouse in new[] { "OnMouseDown", "OnMouseUp" })
+                {
+                    typeof(DataGridView).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
+                }
+
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "55";
+                grid.NotifyCurrentCellDirty(true);
+                typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Enter) });
+                view.TableInfo.TranscodingDataTable.Select("[Column FREQ_C] = '55'").Single()["Component FREQ"] = codes.Where(code => !code.IsIDNull()).Single(code => code.ID == "A").LCD_ID;
                 view.save();
-                Assert.Equal(new[] { "A=A", "Q.=Q" }, this.Rules(map));
+                Assert.Equal(new[] { "55=A", "A=A", "Q.=Q" }, this.Rules(map));
 
                 // Rules from CSV as exported replace them; a code not in the code list leaves its rule out.
                 File.WriteAllText(csv, "\"Column FREQ_C\";\"Component FREQ\"\n\"Y\";\"A\"\n\"QQ\";\"Q\"\n\"Z\";\"X\"\n");
@@ -210,6 +228,34 @@ namespace Ralralor.Ma.Tests
             }
 
             File.Delete(csv);
+        }
+
+        [Fact]
+        public void ExternalUsageIsOfferedOnTheToolbarForADataflowWithoutMappingSets()
+        {
+            this.Scalar("UPDATE DATAFLOW SET MAP_SET_ID = NULL WHERE DF_ID = @df; SELECT 0", new { df = this.Dataflow });
+            var userType = SecuritySystem.UserType;
+            SecuritySystem.UserType = UserTypes.Administrator;
+            using (var panel = new MappingSetUC(null))
+            {
+                var categoryTree = (CategoryTree)typeof(MappingSetTreeUC).GetField("categoryTree1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel.MappingSetTreeUC);
+                categoryTree.BeginBuildTreeAsync("en");
+                TreeNode dataflow = null;
+                for (int wait = 0; wait < 100 && dataflow == null; wait++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    dataflow = categoryTree.Nodes.Cast<TreeNode>().SelectMany(Descendants).FirstOrDefault(node => (node.Tag as NodeTag)?.SystemId == this.Dataflow);
+                }
+
+                // A left click on the dataflow, as the tree reports it.
+                typeof(CategoryTree).GetMethod("OnNodeClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(categoryTree, new object[] { new CategoryTreeNodeClickEventArgs { Button = MouseButtons.Left, Node = dataflow, NodeTag = (NodeTag)dataflow.Tag } });
+                var button = (ToolStripButton)typeof(MappingSetTreeUC).GetField("btnSetExternalUsage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel.MappingSetTreeUC);
+                Assert.True(button.Enabled);
+                Assert.Equal("Set External Usage", button.Text);
+            }
+
+            SecuritySystem.UserType = userType;
         }
 
         [Fact]
@@ -302,6 +348,11 @@ namespace Ralralor.Ma.Tests
             this.Scalar("INSERT INTO HEADER_LOCALISED_STRING (TYPE, HEADER_ID, PARTY_ID, TEXT, LANGUAGE) VALUES ('Name', @header, NULL, 'T', 'en'), ('Name', NULL, @party, 'S', 'en'); SELECT 0", new { header, party });
             new HeaderInformationDialogManager().DeleteByDataflowId(this.Dataflow);
             Assert.Equal(0L, this.Scalar("SELECT (SELECT COUNT(*) FROM HEADER WHERE DF_ID = @df) + (SELECT COUNT(*) FROM HEADER_LOCALISED_STRING WHERE TEXT IN ('T', 'S'))", new { df = this.Dataflow }));
+        }
+
+        private static IEnumerable<TreeNode> Descendants(TreeNode node)
+        {
+            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Descendants));
         }
 
         private long Scalar(string sql, object param = null)

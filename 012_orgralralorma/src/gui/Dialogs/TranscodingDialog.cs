@@ -552,9 +552,10 @@ namespace org.ralralor.ma.gui.Dialogs
                         var codes = new System.Collections.Generic.List<string>();
                         for (int j = 0; j < dataGridView.Rows.Count; j++)
                         {
-                            // Null cells are skipped. A non-null value that is not a string is
-                            // added as null by the as cast.
-                            if (dataGridView.Rows[j].Cells[localColumn.Name].Value != null)
+                            // Null cells are skipped, and so is the empty one of the blank rule that
+                            // stands in for the new row on Mono. A non-null value that is not a
+                            // string is added as null by the as cast.
+                            if (dataGridView.Rows[j].Cells[localColumn.Name].Value != null && !string.Empty.Equals(dataGridView.Rows[j].Cells[localColumn.Name].Value))
                                 codes.Add(dataGridView.Rows[j].Cells[localColumn.Name].Value as string);
                         }
 

@@ -834,6 +834,12 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
             {
                 this.CancelMappingSet();
                 this.lastMappingSetNode = null; //// new instance will be created in showMappingUC
+                // Mono selects the clicked node before NodeClick, so CancelMappingSet has just cleared
+                // its selection: it is selected again, for the toolbar buttons that act on it.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    this.categoryTree1.SelectedNode = selected;
+                }
             }
 
             this.addToolStripButton.Enabled = false;
@@ -1162,6 +1168,8 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
                 this.btnSetExternalUsage.Text = text;
                 this.btnSetExternalUsage.Image = iconTree;
             }
+
+            this.btnSetExternalUsage.Enabled = toogleUsageEnabled;
         }
 
         /// <summary>

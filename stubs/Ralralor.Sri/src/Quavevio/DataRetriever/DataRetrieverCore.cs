@@ -217,7 +217,8 @@ namespace Ralralor.Quavevio.DataRetriever
 
         /// <summary>
         /// The part of the column's value that the expression (e.g. YEAR_START=0;YEAR_LENGTH=4;
-        /// PERIOD_START=4;PERIOD_LENGTH=-1) gives: a zero-based start, and a length or -1 to the end.
+        /// PERIOD_START=4;PERIOD_LENGTH=-1) gives: a zero-based start, and a length, or -1 or 0 (no length,
+        /// as the time transcoding form stores a part that has a column of its own) to the end.
         /// </summary>
         private static string Part(IDictionary<long, object> local, long? columnId, string expression, string name)
         {
@@ -229,7 +230,7 @@ namespace Ralralor.Quavevio.DataRetriever
 
             var start = Math.Min(Setting(expression, name + "_START", 0), text.Length);
             var length = Setting(expression, name + "_LENGTH", -1);
-            return text.Substring(start, length < 0 || start + length > text.Length ? text.Length - start : length);
+            return text.Substring(start, length <= 0 || start + length > text.Length ? text.Length - start : length);
         }
 
         private static int Setting(string expression, string key, int defaultValue)

@@ -1577,10 +1577,37 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
             transcodingSource.DataSource = _transcodingTableInfo.TranscodingDataTable;
             transcodingGrid.DataSource = transcodingSource;
 
+            // Mono's grid fails on the new row of a bound table (it adds the row as soon as it is
+            // entered, and ends its edit out of range): there a blank rule, renewed once its local
+            // code is typed, stands in for the new row. A rule without a component is not saved, and
+            // one without a local code is not exported.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                transcodingGrid.AllowUserToAddRows = false;
+                transcodingGrid.CellValueChanged -= AddBlankRule;
+                transcodingGrid.CellValueChanged += AddBlankRule;
+                AddBlankRule(null, null);
+            }
+
             filterManager.DataGridView = transcodingGrid;
             for (int colIdx = 0; colIdx < columnsCreatedSoFar; colIdx++)
             {
                 filterManager[colIdx] = new DgvTextBoxColumnFilter();
+            }
+        }
+
+        private void AddBlankRule(object sender, EventArgs e)
+        {
+            var table = _transcodingTableInfo.TranscodingDataTable;
+            if (!table.Rows.Cast<DataRow>().Any(row => row.RowState != DataRowState.Deleted && _transcodingTableInfo.Columns.All(column => string.Empty.Equals(row[column.Position]))))
+            {
+                var blank = table.NewRow();
+                foreach (DataSetColumn column in _transcodingTableInfo.Columns)
+                {
+                    blank[column.Position] = string.Empty;
+                }
+
+                table.Rows.Add(blank);
             }
         }
 
