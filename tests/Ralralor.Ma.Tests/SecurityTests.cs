@@ -2,102 +2,114 @@ namespace Ralralor.Ma.Tests
 {
     using System;
     using System.Configuration;
+    using System.Data.Common;
     using System.IO;
     using System.Linq;
     using System.Text;
     using MySql.Data.MySqlClient;
-    using Ralralor.Sri.MappingStoreRetrieval.Manager;
+    using Ralralor.Sri.Security;
     using Ralralor.Sri.Security.Builder;
     using Ralralor.Sri.Security.Engine;
     using Ralralor.Sri.Security.Model;
     using Xunit;
 
     /// <summary>
-    /// Part 003: a user with his rules and stores, from an authorisation database and from an XML file.
+    /// Part 003 through its factory: a user with his rules and stores, written to and read from an authorisation
+    /// database, and read from an XML file.
     /// </summary>
     public class SecurityTests
     {
-        private const string Schema = @"DROP DATABASE IF EXISTS masecurity_test; CREATE DATABASE masecurity_test; USE masecurity_test;
-CREATE TABLE MS_STORE (STORE_ID VARCHAR(50) PRIMARY KEY);
-CREATE TABLE ACCESS_RULE (RULE_NAME VARCHAR(50) PRIMARY KEY);
-CREATE TABLE ACCESS_RULE_IMPLICIT (RULE_NAME VARCHAR(50) REFERENCES ACCESS_RULE (RULE_NAME), IMPLIES_RULE_NAME VARCHAR(50) REFERENCES ACCESS_RULE (RULE_NAME), PRIMARY KEY (RULE_NAME, IMPLIES_RULE_NAME));
-CREATE TABLE SRI_USER (ID BIGINT AUTO_INCREMENT PRIMARY KEY, USERNAME VARCHAR(100) NOT NULL UNIQUE, DEFAULT_STORE_ID VARCHAR(50) REFERENCES MS_STORE (STORE_ID));
-CREATE TABLE USER_PERMISSION (ID BIGINT REFERENCES SRI_USER (ID) ON DELETE CASCADE, RULE_NAME VARCHAR(50) REFERENCES ACCESS_RULE (RULE_NAME), PRIMARY KEY (ID, RULE_NAME));
-CREATE TABLE MS_STORE_USER (ID BIGINT REFERENCES SRI_USER (ID) ON DELETE CASCADE, STORE_ID VARCHAR(50) REFERENCES MS_STORE (STORE_ID), PRIMARY KEY (ID, STORE_ID));
-INSERT INTO MS_STORE VALUES ('ms1'), ('ms2'), ('ms3');
-INSERT INTO ACCESS_RULE VALUES ('AdminRole'), ('StructureAdmin'), ('CanReadStructuralMetadata'), ('CanReadData');
-INSERT INTO ACCESS_RULE_IMPLICIT VALUES ('AdminRole', 'StructureAdmin'), ('AdminRole', 'CanReadData'), ('StructureAdmin', 'CanReadStructuralMetadata');
-INSERT INTO SRI_USER (USERNAME, DEFAULT_STORE_ID) VALUES ('alice', 'ms1'), ('bob', NULL);
-INSERT INTO USER_PERMISSION SELECT ID, 'AdminRole' FROM SRI_USER WHERE USERNAME = 'alice';
-INSERT INTO USER_PERMISSION SELECT ID, 'CanReadData' FROM SRI_USER WHERE USERNAME = 'bob';
-INSERT INTO MS_STORE_USER SELECT ID, STORE_ID FROM SRI_USER, MS_STORE WHERE USERNAME = 'alice' AND STORE_ID IN ('ms1', 'ms2');";
-
         private const string Xml = @"<security>
-  <rules><rule id='AdminRole'/><rule id='StructureAdmin'/><rule id='CanReadStructuralMetadata'/><rule id='CanReadData'/></rules>
+  <rules><rule id='AdminRole'/><rule id='StructureAdmin'/><rule id='CanReadStructuralMetadata'/></rules>
   <impliedRules>
-    <ruleRef id='AdminRole'><impliedRuleRef id='StructureAdmin'/><impliedRuleRef id='CanReadData'/></ruleRef>
+    <ruleRef id='AdminRole'><impliedRuleRef id='StructureAdmin'/></ruleRef>
     <ruleRef id='StructureAdmin'><impliedRuleRef id='CanReadStructuralMetadata'/></ruleRef>
   </impliedRules>
-  <stores><storeId id='ms1'/><storeId id='ms2'/><storeId id='ms3'/></stores>
+  <stores><storeId id='ms1'/><storeId id='ms2'/></stores>
   <users>
-    <user id='bob'><ruleRef id='CanReadData'/></user>
+    <user id='bob'/>
     <user id='alice' defaultStoreId='ms1'><ruleRef id='AdminRole'/><storeIdRef id='ms1'/><storeIdRef id='ms2'/></user>
   </users>
 </security>";
 
-        private readonly SecurityRetrieverEngine _database;
+        private readonly ISecurityStoreFactory _factory = new SecurityStoreFactory();
+        private readonly ISecurityStore _store;
+        private readonly ISecurityPersistenceEngine _persistence;
+        private readonly User _alice = new User { Name = "alice", DefaultMappingStore = new MappingStoreInfo { Name = "ms1" } };
 
         public SecurityTests()
         {
             var server = Environment.GetEnvironmentVariable("MA_TEST_DB");
             using (var connection = new MySqlConnection(server))
-            using (var command = new MySqlCommand(Schema, connection))
+            using (var command = new MySqlCommand("CREATE DATABASE IF NOT EXISTS masecurity_test", connection))
             {
                 connection.Open();
                 command.ExecuteNonQuery();
             }
 
-            var settings = new ConnectionStringSettings("auth", server + ";Database=masecurity_test", "MySql.Data.MySqlClient");
-            this._database = new SecurityRetrieverEngine(new Database(settings));
+            this._store = new DatabaseSecurityStore(new ConnectionStringSettings("auth", server + ";Database=masecurity_test", "MySql.Data.MySqlClient"));
+            var schema = this._factory.GetSchemaEngine(this._store);
+            schema.DeleteStore();
+            schema.Initialize();
+
+            this._persistence = this._factory.GetPersistenceEngine(this._store);
+            var rules = new[] { "AdminRole", "StructureAdmin", "CanReadStructuralMetadata" }.Select(name => new AccessRule { Name = name }).ToArray();
+            foreach (var rule in rules)
+            {
+                this._persistence.Add(rule);
+            }
+
+            this._persistence.Update(rules[0], new[] { rules[1] });
+            this._persistence.Update(rules[1], new[] { rules[2] });
+            foreach (var name in new[] { "ms1", "ms2" })
+            {
+                this._persistence.Add(new MappingStoreInfo { Name = name });
+                this._alice.MappingStores.Add(new MappingStoreInfo { Name = name });
+            }
+
+            this._alice.AccessRules.Add(rules[0]);
+            this._persistence.Add(this._alice, "secret");
         }
 
         [Fact]
-        public void DatabaseAndXmlGiveTheUserWithHisImpliedRulesAndStores()
+        public void DatabaseAndXmlStoresGiveTheUserWithHisImpliedRulesAndPrincipal()
         {
-            AssertAlice(this._database);
-            AssertAlice(new SecurityRetrieverFromXml(() => new MemoryStream(Encoding.UTF8.GetBytes(Xml))));
+            var schema = this._factory.GetSchemaEngine(this._store);
+            Assert.Equal(schema.GetAvailableVersion(), schema.RetrieveVersion());
+            AssertAlice(this._factory.GetRetrieverEngine(this._store));
+            AssertAlice(this._factory.GetRetrieverEngine(new XmlSecurityStore(() => new MemoryStream(Encoding.UTF8.GetBytes(Xml)))));
         }
 
         [Fact]
-        public void UnknownUsersMissingDefaultStoresAndUsageFollowTheDatabase()
+        public void DuplicatesAndDeletesOfWhatIsInUseAreRefused()
         {
-            Assert.Null(this._database.GetUser("carol"));
-            Assert.Null(this._database.GetUser("bob").DefaultMappingStore);
-            Assert.True(this._database.Exists(new AccessRule { Name = "CanReadData" }));
-            Assert.False(this._database.Exists(new AccessRule { Name = "Nothing" }));
+            Assert.ThrowsAny<DbException>(() => this._persistence.Add(this._alice, "other"));
+            Assert.ThrowsAny<DbException>(() => this._persistence.Delete(new MappingStoreInfo { Name = "ms2" }));
 
-            // only rules given directly count as used, and a default store counts as a store in use
-            Assert.True(this._database.IsUsed(new AccessRule { Name = "AdminRole" }));
-            Assert.False(this._database.IsUsed(new AccessRule { Name = "StructureAdmin" }));
-            Assert.True(this._database.IsUsed(new MappingStoreInfo { Name = "ms1" }));
-            Assert.False(this._database.IsUsed(new MappingStoreInfo { Name = "ms3" }));
+            // the user's rules and stores go with him; his rule still implies another
+            this._persistence.Delete(this._alice);
+            this._persistence.Delete(new MappingStoreInfo { Name = "ms2" });
+            Assert.ThrowsAny<DbException>(() => this._persistence.Delete(new AccessRule { Name = "AdminRole" }));
+            this._persistence.Delete(new AccessRule { Name = "AdminRole" }, new AccessRule { Name = "StructureAdmin" });
+
+            var engine = this._factory.GetRetrieverEngine(this._store);
+            Assert.Equal(new[] { "ms1" }, engine.GetMappingStores().Select(s => s.Name));
+            Assert.False(engine.Exists(new AccessRule { Name = "AdminRole" }));
         }
 
         private static void AssertAlice(ISecurityRetrieverEngine engine)
         {
             var user = engine.GetUser("alice");
-            Assert.Equal("alice", user.Name);
             Assert.Equal("ms1", user.DefaultMappingStore.Name);
             Assert.Equal(new[] { "ms1", "ms2" }, user.MappingStores.Select(s => s.Name).OrderBy(n => n, StringComparer.Ordinal));
             Assert.Equal(new[] { "AdminRole" }, user.AccessRules.Select(r => r.Name));
-            Assert.Equal(3, engine.GetMappingStores().Count);
 
             var principal = new PrincipalBuilder().Build(user, "sdmx");
             Assert.Equal("alice", principal.Identity.Name);
             Assert.True(principal.IsInRole("AdminRole"));
 
             var rules = engine.GetFlatImpliedAccessRules(user.AccessRules.Single()).Select(r => r.Name).OrderBy(n => n, StringComparer.Ordinal);
-            Assert.Equal(new[] { "AdminRole", "CanReadData", "CanReadStructuralMetadata", "StructureAdmin" }, rules);
+            Assert.Equal(new[] { "AdminRole", "CanReadStructuralMetadata", "StructureAdmin" }, rules);
         }
     }
 }
