@@ -5,7 +5,8 @@ using MySql.Data.MySqlClient;
 namespace SqlServerOnMySql
 {
     /// <summary>
-    /// MySql.Data's factory, with a connection string builder that takes SQL Server's keys.
+    /// MySql.Data's factory, with a connection string builder that takes SQL Server's keys and a
+    /// connection that lists views as SQL Server does.
     /// Registered in the program's App.config; the appSetting SqlServerProvider names it.
     /// </summary>
     public sealed class SqlServerOnMySqlFactory : DbProviderFactory
@@ -14,7 +15,7 @@ namespace SqlServerOnMySql
 
         public override DbConnection CreateConnection()
         {
-            return MySqlClientFactory.Instance.CreateConnection();
+            return new SqlServerConnection();
         }
 
         public override DbCommand CreateCommand()

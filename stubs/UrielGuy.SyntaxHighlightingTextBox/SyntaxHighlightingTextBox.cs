@@ -98,6 +98,20 @@ namespace UrielGuy.SyntaxHighlightingTextBox
             base.OnTextChanged(e);
         }
 
+        /// <summary>
+        /// Mono gives a clicked control the keyboard only while its form is active, and after a dialog
+        /// no form is active until one is clicked elsewhere (without a window manager): a click here
+        /// takes the keyboard, so that the keys do not go to the control that had it before.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (!this.Focused)
+            {
+                this.Focus();
+            }
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if (e.Control && (e.KeyCode == Keys.Z || e.KeyCode == Keys.Y))

@@ -57,7 +57,8 @@ namespace Ralralor.Ma.Tests
             SecuritySystem.UserID = this._db.ExecuteScalar<long>("SELECT USER_ID FROM MA_USER WHERE USERNAME = 'admin'");
             DdbExecute(
                 "DROP TABLE IF EXISTS country, population; CREATE TABLE country (code VARCHAR(3), name VARCHAR(20)); INSERT INTO country VALUES ('BE', 'Belgium'), ('FR', 'France');"
-                + " CREATE TABLE population (country VARCHAR(3), sex VARCHAR(1), obs_value INT); INSERT INTO population VALUES ('BE', 'M', 5), ('BE', 'F', 6), ('FR', 'M', 32), ('DE', 'F', 41)");
+                + " CREATE TABLE population (country VARCHAR(3), sex VARCHAR(1), obs_value INT); INSERT INTO population VALUES ('BE', 'M', 5), ('BE', 'F', 6), ('FR', 'M', 32), ('DE', 'F', 41);"
+                + " CREATE OR REPLACE VIEW males AS SELECT country, obs_value FROM population WHERE sex = 'M'");
         }
 
         public void Dispose()
@@ -90,7 +91,7 @@ namespace Ralralor.Ma.Tests
             var row = connections.Single(c => c.NAME == "dt_form");
             Assert.Equal("SqlServer " + Ddb + " " + Server.Port, $"{row["DB_TYPE"]} {row["DB_NAME"]} {row["DB_PORT"]}");
             var tables = Provider().GetLocalDatabaseController(new DdbDatabaseBuilder().Build(row)).RetrieveTables();
-            Assert.Equal(new[] { "country", "population" }, tables.Rows.Cast<DataRow>().Select(r => r["DATABASE_OBJECT_NAME"].ToString()).OrderBy(n => n));
+            Assert.Equal(new[] { "country BASE TABLE", "males VIEW", "population BASE TABLE" }, tables.Rows.Cast<DataRow>().Select(r => r["DATABASE_OBJECT_NAME"] + " " + r["DATABASE_OBJECT"]).OrderBy(n => n));
 
             // As ConnectionsUC removes it: refused while a dataset uses the connection.
             long dataset = this.SaveDataset("dt_uses", row.CONNECTION_ID, new[] { "COUNTRY" });
