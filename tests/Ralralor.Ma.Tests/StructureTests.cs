@@ -5,8 +5,12 @@ namespace Ralralor.Ma.Tests
     using System.Data;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
+    using System.Threading;
+    using System.Windows.Forms;
     using org.ralralor.ma.Controller;
     using org.ralralor.ma.Extension;
+    using org.ralralor.ma.gui;
     using org.ralralor.ma.gui.userControls.structure;
     using org.ralralor.ma.gui.userControls.structure.Tree;
     using org.ralralor.ma.Manager;
@@ -209,6 +213,33 @@ namespace Ralralor.Ma.Tests
             Assert.Equal("True", details[1].Values.Single(v => v.Key == "Is Final").Value);
         }
 
+        [Fact]
+        public void CodelistPaneShowsTheCodesOfTheCodelistOfTheClickedComponent()
+        {
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext()); // the panel loads on a background worker
+            using (var form = new MainForm())
+            {
+                var panel = new structurePanel(form);
+                form.OpenCentralPanel(panel);
+                for (int i = 0; i < 200 && Field<DataGridView>(panel, "dsdGridVIew").DataSource == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+
+                var dsds = Field<BindingSource>(panel, "dSDSetBindingSource");
+                dsds.Position = dsds.Find("ID", "DSD_TEST");
+                var show = typeof(structurePanel).GetMethod("showCodelistSelected", BindingFlags.NonPublic | BindingFlags.Instance);
+                show.Invoke(panel, new object[] { this.SysId("CL_AREA") });
+                Assert.Equal(new[] { "BE", "EU" }, Field<BindingSource>(panel, "codeSetBindingSource").Cast<DataRowView>().Select(r => r["ID"]));
+                show.Invoke(panel, new object[] { -1L }); // a component without a codelist
+                Assert.Empty(Field<BindingSource>(panel, "codeSetBindingSource"));
+            }
+
+            SynchronizationContext.SetSynchronizationContext(context);
+        }
+
         private static Dictionary<string, List<string>> Dependencies(MaGuiDataAdapter adapter, long sysId)
         {
             adapter.InitialiseDependencies();
@@ -268,6 +299,11 @@ namespace Ralralor.Ma.Tests
             }
 
             DeleteUnusedItemsHelper.DeleteUnusedItems();
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         private IEnumerable<string> Texts(string key, long sysId)

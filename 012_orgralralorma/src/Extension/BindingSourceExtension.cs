@@ -24,6 +24,8 @@ namespace org.ralralor.ma.Extension
                     child.DataSource = row == null || !row.Row.Table.ChildRelations.Contains(relation) ? null : row.CreateChildView(relation);
                 };
             parent.CurrentChanged += follow;
+            // Nor does it raise CurrentChanged when a filter empties the parent's list.
+            parent.ListChanged += (sender, e) => { if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset) follow(sender, e); };
             follow(parent, EventArgs.Empty);
         }
     }

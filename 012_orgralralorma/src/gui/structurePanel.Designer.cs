@@ -1374,6 +1374,8 @@ namespace org.ralralor.ma.gui {
 				SuspendClearSelectedPanel();
 				codelistSetBindingSource.Filter = "CL_ID = " + codelistObj;
 				if (codelistObj > 0) {
+					// Mono's child view of a relation ignores the filter: make the chosen codelist current.
+					codelistSetBindingSource.Position = codelistSetBindingSource.Find("CL_ID", codelistObj);
 					artefactInformation1.Visible = true;
 					selectedGroupBox.Text = "Code List Selected";
 					var drv = codelistSetBindingSource.Current as global::System.Data.DataRowView;

@@ -100,8 +100,9 @@ namespace org.ralralor.ma.gui.userControls.structure
         {
             DataGridView dataGridView = sender as DataGridView;
             // Changes raised while the grid lacks focus, such as during filling or ClearSelection,
-            // are ignored.
-            if (dataGridView == null || !dataGridView.Focused == true)
+            // are ignored. Mono changes the selection on a click before the grid gets the focus:
+            // a change while a mouse button is down is the user's.
+            if (dataGridView == null || !dataGridView.Focused && MouseButtons == MouseButtons.None)
             {
                 return;
             }
