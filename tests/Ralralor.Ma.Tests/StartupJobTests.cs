@@ -244,7 +244,7 @@ namespace Ralralor.Ma.Tests
         }
 
         /// <summary>Runs <paramref name="run"/>, handing the topmost dialog it shows to <paramref name="answer"/>.</summary>
-        private static object Answering(Func<object> run, Action<Form> answer)
+        internal static object Answering(Func<object> run, Action<Form> answer)
         {
             using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
             {

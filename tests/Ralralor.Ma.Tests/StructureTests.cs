@@ -11,10 +11,12 @@ namespace Ralralor.Ma.Tests
     using org.ralralor.ma.Controller;
     using org.ralralor.ma.Extension;
     using org.ralralor.ma.gui;
+    using org.ralralor.ma.gui.Dialogs;
     using org.ralralor.ma.gui.userControls.structure;
     using org.ralralor.ma.gui.userControls.structure.Tree;
     using org.ralralor.ma.Manager;
     using org.ralralor.ma.Model;
+    using org.ralralor.ma.Properties;
     using org.ralralor.ma.store.maTableAdapters;
     using org.ralralor.ma.store.maTableAdapters.MaStoreDataSetTableAdapters;
     using Org.Sdmxsource.Sdmx.Api.Constants;
@@ -240,6 +242,59 @@ namespace Ralralor.Ma.Tests
             SynchronizationContext.SetSynchronizationContext(context);
         }
 
+        [Fact]
+        public void EditDataflowDialogShowsTheDsdTheDataflowUses()
+        {
+            this.WithOtherFinalDsd("UT_DF_DSD", statuses =>
+            {
+                var dataflow = new DataflowMutableCore { Id = "UT_DF_DSD", AgencyId = "UT", Version = "1.0", FinalStructure = TertiaryBool.ParseBoolean(false) };
+                dataflow.DataStructureRef = new StructureReferenceImpl("TEST", "DSD_OTHER", "1.0", SdmxStructureEnumType.Dsd);
+                dataflow.AddName("en", "UT_DF_DSD");
+                var set = new org.ralralor.ma.MaStoreDataSet();
+                new DSDSetTableAdapter().Fill(set.DSDSet);
+                using (var dialog = new DataflowDialog { DsdTable = set.DSDSet, DataflowSetRow = new DataflowDialogManager().Save(new DataflowVo { MutableObject = dataflow }) })
+                {
+                    Assert.Equal("DSD_OTHER", ((DataRow)((ComboBox)dialog.Controls.Find("dsdComboBox", true).Single()).SelectedItem)["ID"]);
+                }
+            });
+        }
+
+        [Fact]
+        public void ImportAsksForADataflowOnEachFinalDsdNoDataflowUsesUnlessTheSettingSaysNever()
+        {
+            bool before = Settings.Default.AskInsertDataflowForDsd;
+            this.WithOtherFinalDsd("UT_DF_ASK", statuses =>
+            {
+                int asked = 0;
+                Func<bool, object> import = ask =>
+                {
+                    Settings.Default.AskInsertDataflowForDsd = ask;
+                    return StartupJobTests.Answering(
+                        () => { DataflowDialog.AskToCreateDataflows(statuses); return null; },
+                        box =>
+                        {
+                            if (box.DialogResult == DialogResult.None && !(box is DataflowDialog))
+                            {
+                                box.DialogResult = asked++ == 0 ? DialogResult.Yes : DialogResult.No;
+                            }
+                            else if (box.DialogResult == DialogResult.None)
+                            {
+                                box.Controls.Find("idTextBox", true).Single().Text = "UT_DF_ASK";
+                                box.Controls.Find("nameTextBox", true).Single().Text = "Asked";
+                                ((Button)box.Controls.Find("saveButton", true).Single()).PerformClick();
+                            }
+                        });
+                };
+                import(false);
+                Assert.Equal(0, asked);
+                import(true);
+                Assert.Equal(this.SysId("DSD_OTHER"), this._db.ExecuteScalar<long>("SELECT DSD_ID FROM DATAFLOW WHERE DF_ID = @id", new { id = this.SysId("UT_DF_ASK") }));
+                import(true); // now a dataflow uses it
+                Assert.Equal(1, asked);
+            });
+            Settings.Default.AskInsertDataflowForDsd = before;
+        }
+
         private static Dictionary<string, List<string>> Dependencies(MaGuiDataAdapter adapter, long sysId)
         {
             adapter.InitialiseDependencies();
@@ -299,6 +354,26 @@ namespace Ralralor.Ma.Tests
             }
 
             DeleteUnusedItemsHelper.DeleteUnusedItems();
+        }
+
+        /// <summary>
+        /// Imports DSD_OTHER, a second final DSD (final-dsd.xml under another id), runs <paramref name="test"/>
+        /// with its import statuses, then removes it and the dataflow <paramref name="dataflowId"/> on it.
+        /// </summary>
+        private void WithOtherFinalDsd(string dataflowId, Action<IList<ArtefactImportStatus>> test)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, File.ReadAllText(Data + "final-dsd.xml").Replace("DSD_FINAL", "DSD_OTHER"));
+            try
+            {
+                test(new FileSystemController().ImportStructure(file));
+            }
+            finally
+            {
+                File.Delete(file);
+                new StructurePanelManager().DeleteDataflow(this.SysId(dataflowId), this._db);
+                new StructurePanelManager().DeleteDsd(new MaintainableRefObjectImpl("TEST", "DSD_OTHER", "1.0"));
+            }
         }
 
         private static T Field<T>(object target, string name)

@@ -16,8 +16,8 @@ using Ralralor.Sri.MappingStore.Store.Model;
 namespace org.ralralor.ma.Manager
 {
     /// <summary>
-    /// Stores new dataflows together with a categorisation that links each one to a category, and
-    /// updates names and the final flag.
+    /// Stores new dataflows together with a categorisation that links each one to its category, if
+    /// given, and updates names and the final flag.
     /// </summary>
     public class DataflowDialogManager
     {
@@ -125,11 +125,17 @@ namespace org.ralralor.ma.Manager
         {
             // Inserts the dataflow first, because the categorisation needs the dataflow's primary
             // key.
+            var artefact = this._dataflowImportEngine.Insert(state, immutableInstance);
+            // A dataflow created for an imported DSD has no category: it stays uncategorised.
+            if (categoryId == null)
+            {
+                return artefact;
+            }
+
             var mar = this._maintainableRefRetriever.Retrieve(categorySchemeSysId);
             // The category reference uses the agency, id and version of the scheme found by
             // categorySchemeSysId, with categoryId as the category's id.
             var parenMar = new StructureReferenceImpl(mar.AgencyId, mar.MaintainableId, mar.Version, SdmxStructureEnumType.Category, new[] { categoryId });
-            var artefact = this._dataflowImportEngine.Insert(state, immutableInstance);
             var structureReference = immutableInstance.AsReference;
             var categorisation = this._categorisationBuilder.Build(parenMar, structureReference);
             _categorisationManager.AddCategorisation(state, categorisation, categorySysId, artefact.PrimaryKeyValue, neworder);

@@ -885,9 +885,11 @@ namespace org.ralralor.ma.gui {
 			}
 			else if (e.Result is global::System.Collections.Generic.IList<Ralralor.Sri.MappingStore.Store.Model.ArtefactImportStatus
 				>) {
-				fillTables();
 				org.ralralor.ma.helpers.ImportMessageHelper.ShowImportMessage(e.Result as global::System.Collections.Generic.IList
 					<Ralralor.Sri.MappingStore.Store.Model.ArtefactImportStatus>);
+				org.ralralor.ma.gui.Dialogs.DataflowDialog.AskToCreateDataflows(e.Result as global::System.Collections.Generic.IList
+					<Ralralor.Sri.MappingStore.Store.Model.ArtefactImportStatus>);
+				fillTables();
 			}
 		}
 

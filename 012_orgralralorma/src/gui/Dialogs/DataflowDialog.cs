@@ -22,6 +22,10 @@ using org.ralralor.ma.Extension;
 using org.ralralor.ma.helpers;
 using org.ralralor.ma.Manager;
 using org.ralralor.ma.Model;
+using org.ralralor.ma.store.maTableAdapters.MaStoreDataSetTableAdapters;
+using Ralralor.Sri.MappingStore.Store.Extension;
+using Ralralor.Sri.MappingStore.Store.Model;
+using Ralralor.Sri.MappingStoreRetrieval.Manager;
 
 #endregion
 
@@ -255,8 +259,9 @@ namespace org.ralralor.ma.gui.Dialogs
                     }
 
                     DataRow dr;
+                    var dsdRef = _dataflowMutableObject.DataStructureRef;
                     if (dsdTable != null &&
-                        (dr = dsdTable.Select(string.Format(CultureInfo.InvariantCulture, "AGENCY='{0}' AND ID='{1}' AND VERSION='{2}'", _dataflowMutableObject.AgencyId, _dataflowMutableObject.Id, _dataflowMutableObject.Version)).FirstOrDefault()) != null && !dr.IsNull(DsdID))
+                        (dr = dsdTable.Select(string.Format(CultureInfo.InvariantCulture, "AGENCY='{0}' AND ID='{1}' AND VERSION='{2}'", dsdRef.AgencyId, dsdRef.MaintainableId, dsdRef.Version)).FirstOrDefault()) != null && !dr.IsNull(DsdID))
                     {
                         dsdComboBox.SelectedValue = dr[DsdID];
                     }
@@ -319,6 +324,36 @@ namespace org.ralralor.ma.gui.Dialogs
                 dsdComboBox.DataSource = dsdTable.Select("IS_FINAL=1");
                 dsdComboBox.DisplayMember = "ID";
                 dsdComboBox.ValueMember = DsdID;
+            }
+        }
+
+        /// <summary>
+        /// After a structure import: unless the AskInsertDataflowForDsd setting is "never ask", asks for
+        /// each imported final DSD that no dataflow uses whether to create a dataflow for it, and on
+        /// Yes opens this dialog with that DSD chosen.
+        /// </summary>
+        public static void AskToCreateDataflows(IList<ArtefactImportStatus> statuses)
+        {
+            if (!Properties.Settings.Default.AskInsertDataflowForDsd)
+            {
+                return;
+            }
+
+            var maStore = new MaStoreDataSet();
+            new DSDSetTableAdapter().Fill(maStore.DSDSet);
+            var database = new PluginManager().GetInstance<Database>();
+            foreach (MaStoreDataSet.DSDSetRow dsd in maStore.DSDSet.Select("IS_FINAL=1"))
+            {
+                if (statuses.Any(status => status.PrimaryKeyValue == dsd.DSD_ID)
+                    && database.ExecuteScalar<long>("SELECT COUNT(*) FROM DATAFLOW WHERE DSD_ID = @dsdId", new { dsdId = dsd.DSD_ID }) == 0
+                    && MessageBox.Show($"Create dataflow associated with the DSD {dsd.AGENCY}+{dsd.ID}+{dsd.VERSION}?", "Create dataflow", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    using (var dialog = new DataflowDialog { MaStore = maStore, DsdTable = maStore.DSDSet })
+                    {
+                        dialog.dsdComboBox.SelectedValue = dsd.DSD_ID;
+                        dialog.ShowDialog();
+                    }
+                }
             }
         }
 

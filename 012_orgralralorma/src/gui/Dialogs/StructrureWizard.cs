@@ -453,6 +453,7 @@ namespace org.ralralor.ma.gui.Dialogs {
                 finishButton.Enabled = true;
                 backButton.Enabled = false;
                 ImportMessageHelper.ShowImportMessage(result);
+                DataflowDialog.AskToCreateDataflows(result);
             }
             else if (e.Result is Exception)
             {
