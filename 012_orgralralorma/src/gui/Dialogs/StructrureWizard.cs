@@ -454,6 +454,7 @@ namespace org.ralralor.ma.gui.Dialogs {
                 backButton.Enabled = false;
                 ImportMessageHelper.ShowImportMessage(result);
                 DataflowDialog.AskToCreateDataflows(result);
+                LanguageHelper.LanguageSelectorReloadData(this);
             }
             else if (e.Result is Exception)
             {
