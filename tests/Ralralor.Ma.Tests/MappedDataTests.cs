@@ -65,7 +65,7 @@ namespace Ralralor.Ma.Tests
             using (var store = new MySqlConnection(this._store.ConnectionString + ";Allow User Variables=true"))
             {
                 store.Open();
-                new MySqlCommand(File.ReadAllText(data + "mapped-data.sql"), store) { Parameters = { new MySqlParameter("@ddb", Ddb) } }.ExecuteNonQuery();
+                new MySqlCommand(File.ReadAllText(data + "mapped-data.sql"), store) { Parameters = { new MySqlParameter("@ddb", Ddb), new MySqlParameter("@port", new MySqlConnectionStringBuilder(this._store.ConnectionString).Port) } }.ExecuteNonQuery();
             }
 
             long mappingSet = db.ExecuteScalar<long>("SELECT MAX(MAP_SET_ID) FROM MAPPING_SET");

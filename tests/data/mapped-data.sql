@@ -1,4 +1,4 @@
--- A complete mapping set of TEST:DF_TEST(1.0) (structures.xml) over table OBS of the DDB named by @ddb,
+-- A complete mapping set of TEST:DF_TEST(1.0) (structures.xml) over table OBS of the DDB named by @ddb (on port @port),
 -- written as the program's writers do (DDB type SqlServer reaches MariaDB, see README). Run with user variables allowed.
 -- FREQ: coded transcoding Y->A, K->Q; REF_AREA: plain column; TIME_PERIOD: time transcoding, A from
 -- the date column DT, Q from the year column YR and the period column QTR (q1..q4, each column whole, so
@@ -7,7 +7,7 @@ SET @user = (SELECT USER_ID FROM MA_USER WHERE USERNAME = 'admin');
 SET @df = (SELECT ART_ID FROM ARTEFACT WHERE ID = 'DF_TEST' AND AGENCY = 'TEST' AND VERSION = '1.0');
 SET @dsd = (SELECT DSD_ID FROM DATAFLOW WHERE DF_ID = @df);
 INSERT INTO DB_CONNECTION (NAME, DB_TYPE, DB_NAME, DB_SERVER, DB_PORT, DB_USER, DB_PASSWORD, ADO_CONNECTION_STRING, USER_ID)
-    VALUES (@ddb, 'SqlServer', @ddb, '127.0.0.1', 3307, 'mauser', 'mapass', CONCAT('Server=127.0.0.1;Port=3307;Database=', @ddb, ';Uid=mauser;Pwd=mapass'), @user);
+    VALUES (@ddb, 'SqlServer', @ddb, '127.0.0.1', @port, 'mauser', 'mapass', CONCAT('Server=127.0.0.1;Port=', @port, ';Database=', @ddb, ';Uid=mauser;Pwd=mapass'), @user);
 INSERT INTO DATASET (NAME, QUERY, EDITOR_TYPE, CONNECTION_ID, USER_ID) VALUES ('OBS', 'select FREQ_CODE, AREA, YR, QTR, DT, VAL, STATUS from OBS',
     'Ralralor.Ma.Ui.QueryEditors.Custom.CustomQueryEditor, Ralralor.Ma.Ui.QueryEditors.Custom', LAST_INSERT_ID(), @user);
 SET @ds = LAST_INSERT_ID();
