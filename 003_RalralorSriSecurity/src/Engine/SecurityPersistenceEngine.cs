@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Ralralor.Sri.MappingStore.Store.Model;
 using Ralralor.Sri.MappingStoreRetrieval.Manager;
 using Ralralor.Sri.Security.Builder;
 using Ralralor.Sri.Security.Model;
@@ -143,14 +144,10 @@ namespace Ralralor.Sri.Security.Engine
         /// </summary>
         private void InTransaction(Action<Database> action)
         {
-            using (var connection = this._authDatabase.CreateConnection())
+            using (var state = DbTransactionState.Create(this._authDatabase))
             {
-                connection.Open();
-                using (var transaction = connection.BeginTransaction())
-                {
-                    action(new Database(this._authDatabase, transaction));
-                    transaction.Commit();
-                }
+                action(state.Database);
+                state.Commit();
             }
         }
     }
