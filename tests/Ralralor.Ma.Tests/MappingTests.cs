@@ -10,6 +10,7 @@ namespace Ralralor.Ma.Tests
     using MySql.Data.MySqlClient;
     using org.ralralor.ma.Builder;
     using org.ralralor.ma.Controller;
+    using org.ralralor.ma.gui;
     using org.ralralor.ma.gui.Dialogs;
     using org.ralralor.ma.gui.userControls.mappingSet;
     using org.ralralor.ma.gui.userControls.mappingSet.transcoding;
@@ -236,8 +237,10 @@ namespace Ralralor.Ma.Tests
             this.Scalar("UPDATE DATAFLOW SET MAP_SET_ID = NULL WHERE DF_ID = @df; SELECT 0", new { df = this.Dataflow });
             var userType = SecuritySystem.UserType;
             SecuritySystem.UserType = UserTypes.Administrator;
-            using (var panel = new MappingSetUC(null))
+            using (var form = new MainForm())
             {
+                var panel = new MappingSetUC(form);
+                form.OpenCentralPanel(panel);
                 var categoryTree = (CategoryTree)typeof(MappingSetTreeUC).GetField("categoryTree1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel.MappingSetTreeUC);
                 categoryTree.BeginBuildTreeAsync("en");
                 TreeNode dataflow = null;
@@ -253,6 +256,17 @@ namespace Ralralor.Ma.Tests
                 var button = (ToolStripButton)typeof(MappingSetTreeUC).GetField("btnSetExternalUsage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel.MappingSetTreeUC);
                 Assert.True(button.Enabled);
                 Assert.Equal("Set External Usage", button.Text);
+
+                // A new mapping set under it is opened as a click on its node would: usage and production go off.
+                StartupJobTests.Answering(
+                    () => typeof(MappingSetTreeUC).GetMethod("newMappingSetToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel.MappingSetTreeUC, new object[] { null, EventArgs.Empty }),
+                    box =>
+                    {
+                        box.Controls.Find("idTextBox", true).Single().Text = "MS28NEW";
+                        ((Button)box.Controls.Find("okButton", true).Single()).PerformClick();
+                    });
+                Assert.Equal("MS28NEW", categoryTree.SelectedNode.Text);
+                Assert.False(button.Enabled);
             }
 
             SecuritySystem.UserType = userType;

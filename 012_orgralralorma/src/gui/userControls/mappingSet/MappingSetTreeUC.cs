@@ -815,8 +815,7 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
                         if (!string.IsNullOrEmpty(inputDialog.ID))
                         {
                             this.categoryTree1.AddMappingSet(new Ralralor.Ma.Model.MappingSetObject(-1, inputDialog.ID, inputDialog.Description, new Uri(this.clickedNode.Name)), this.clickedNode);
-                            this.clickedNode = categoryTree1.SelectedNode;
-                            this.showMappingUC();
+                            this.OpenMapping(categoryTree1.SelectedNode); // the toolbar as after a click on the new node
                         }
                     }
                 }
