@@ -259,7 +259,7 @@ namespace Ralralor.Ma.Tests
 
                 // A new mapping set under it is opened as a click on its node would: usage and production go off.
                 StartupJobTests.Answering(
-                    () => typeof(MappingSetTreeUC).GetMethod("newMappingSetToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel.MappingSetTreeUC, new object[] { null, EventArgs.Empty }),
+                    () => StartupJobTests.Call(panel.MappingSetTreeUC, "newMappingSetToolStripMenuItem_Click", null, EventArgs.Empty),
                     box =>
                     {
                         box.Controls.Find("idTextBox", true).Single().Text = "MS28NEW";

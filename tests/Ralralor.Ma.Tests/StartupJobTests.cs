@@ -261,7 +261,7 @@ namespace Ralralor.Ma.Tests
             }
         }
 
-        private static object Call(object target, string method, params object[] args)
+        internal static object Call(object target, string method, params object[] args)
         {
             var type = target as Type ?? target.GetType();
             return type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(target is Type ? null : target, args);
