@@ -193,6 +193,12 @@ namespace Ralralor.Sri.Security.Engine
                                     {
                                         retval.DefaultMappingStore = new MappingStoreInfo { Name = defaultStore };
                                     }
+
+                                    if (reader.IsEmptyElement)
+                                    {
+                                        // self-closing user element has no rules or stores.
+                                        return retval;
+                                    }
                                 }
                                 else if (retval != null && localName.Equals("ruleRef"))
                                 {
@@ -248,6 +254,12 @@ namespace Ralralor.Sri.Security.Engine
                                         if (!string.IsNullOrWhiteSpace(defaultStore))
                                         {
                                             retval.DefaultMappingStore = new MappingStoreInfo {Name = defaultStore};
+                                        }
+
+                                        if (reader.IsEmptyElement)
+                                        {
+                                            // self-closing user element has no rules or stores.
+                                            return retval;
                                         }
                                     }
                                     else if (retval != null && localName.Equals("ruleRef"))
