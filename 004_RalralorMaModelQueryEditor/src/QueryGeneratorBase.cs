@@ -142,7 +142,6 @@ namespace Ralralor.Ma.Model.QueryEditor {
             stringBuilder.Append(" ) uniontable ");
             stringBuilder.Append(Environment.NewLine);
             if (queryMetadata.Constraints.Count > 0) {
-                stringBuilder.Append(" where ");
                 flag = false;
                 foreach (IAllowedValues constraint in queryMetadata.Constraints) {
                     if (constraint.ColumnInstance == null || constraint.Values.Count <= 0) {
@@ -150,6 +149,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
                     }
                     if (flag) {
                         stringBuilder.Append(" and ");
+                    } else {
+                        stringBuilder.Append(" where ");
                     }
 
                     object obj = $" {constraint.LogicalOperator} ";
@@ -248,7 +249,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
                     columnInstance2.Index = column.Index;
                     foreach (IAllowedValues allowedValue in queryMetadata.Constraints) {
                         IAllowedValues value = allowedValue;
-                        if (value.ColumnInstance.ID == columnInstance2.ID) {
+                        if (value.ColumnInstance != null && value.ColumnInstance.ID == columnInstance2.ID) {
                             value.ColumnInstance = columnInstance2;
                         }
                     }
@@ -334,11 +335,11 @@ namespace Ralralor.Ma.Model.QueryEditor {
             columnInstance2.Index = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.Index;
             foreach (IAllowedValues constraint in queryMetadata.Constraints) {
                 IAllowedValues value2 = constraint;
-                if (value2.ColumnInstance.ID == columnInstance2.ID) {
+                if (value2.ColumnInstance != null && value2.ColumnInstance.ID == columnInstance2.ID) {
                     value2.ColumnInstance = columnInstance2;
                 }
 
-                if (value2.ColumnInstance.ID == columnInstance.ID) {
+                if (value2.ColumnInstance != null && value2.ColumnInstance.ID == columnInstance.ID) {
                     value2.ColumnInstance = columnInstance;
                 }
             }
@@ -383,7 +384,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
                 newColInstance.Type = curColumnInstance.Type;
                 newColInstance.Index = curColumnInstance.Index;
                 foreach (IAllowedValues allowedValue in queryMetadata.Constraints) {
-                    if (allowedValue.ColumnInstance.ID == newColInstance.ID) {
+                    if (allowedValue.ColumnInstance != null && allowedValue.ColumnInstance.ID == newColInstance.ID) {
                         allowedValue.ColumnInstance = newColInstance;
                     }
                 }
@@ -500,9 +501,11 @@ namespace Ralralor.Ma.Model.QueryEditor {
                 }
 
                 Console.WriteLine(output);
+                throw;
             } catch (DbException e) {
                 string output = " Message: " + e.Message + "\n";
                 Console.WriteLine(output);
+                throw;
             } finally {
                 if (cn.State != ConnectionState.Closed) {
                     cn.Close();
@@ -714,9 +717,11 @@ namespace Ralralor.Ma.Model.QueryEditor {
                     if (crossJoinRelation.TableInstanceFrom.Equals(currentTable) && !visitedTables.Contains(crossJoinRelation.TableInstanceTo)) {
                         previousTable = currentTable;
                         currentTable = crossJoinRelation.TableInstanceTo;
+                        break;
                     } else if (crossJoinRelation.TableInstanceTo.Equals(currentTable) && !visitedTables.Contains(crossJoinRelation.TableInstanceFrom)) {
                         previousTable = currentTable;
                         currentTable = crossJoinRelation.TableInstanceFrom;
+                        break;
                     }
                 }
             }
