@@ -363,8 +363,13 @@ namespace Ralralor.Quavevio.PagedDataView
             if (this._cachedItems != null && e.ItemIndex >= this._firstCacheItem
                 && e.ItemIndex < this._firstCacheItem + this._cachedItems.Length)
             {
-                e.Item = this._cachedItems[e.ItemIndex - this._firstCacheItem];
-                this._stats.ItemsCache1Hits++;
+                ListViewItem cached = this._cachedItems[e.ItemIndex - this._firstCacheItem];
+                if (!ReferenceEquals(cached, this._nullValues))
+                {
+                    e.Item = cached;
+                    this._stats.ItemsCache1Hits++;
+                    return;
+                }
             }
 
             lock (this._scrollLock)
@@ -516,7 +521,9 @@ namespace Ralralor.Quavevio.PagedDataView
         private void UpdateItems()
         {
             // Runs on the UI thread. Invalidate makes the ListView ask again for visible rows,
-            // which the wrapper's cache can now supply.
+            // which the wrapper's cache can now supply. The local cache is dropped, as it may hold
+            // blank rows of the page that has just arrived.
+            this._cachedItems = null;
             this.listView1.Invalidate();
             lock (this._statusUpdateLock)
             {
