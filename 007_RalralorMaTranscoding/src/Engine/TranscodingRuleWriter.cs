@@ -409,11 +409,11 @@ namespace Ralralor.Ma.Transcoding.Engine
                                 command.ExecuteNonQuery();
 
                                 // add to dictionary. if sequences are used, the parameter will be of type decimal
-                                if (outputParam.Value is long)
+                                if (outputParam.Value is long || outputParam.Value is decimal)
                                 {
                                     // Recording the new code stops later rows with the same code
                                     // from inserting it again, and gives SaveRules its CodeId.
-                                    var peek = (long)outputParam.Value;
+                                    var peek = Convert.ToInt64(outputParam.Value, CultureInfo.InvariantCulture);
                                     localCodeMap.Add(code, new LocalColumnCode(column.DatasetColumnId, code) { CodeId = peek });
                                 }
                             }
@@ -622,7 +622,7 @@ namespace Ralralor.Ma.Transcoding.Engine
                             updateCommand.ExecuteNonQuery();
 
                             // get the pk
-                            var transcodingRuleIdNew = (long)outputParam.Value;
+                            var transcodingRuleIdNew = Convert.ToInt64(outputParam.Value, CultureInfo.InvariantCulture);
 
                             // insert the other local codes
                             for (int index = 1; index < columns.Count; index++)

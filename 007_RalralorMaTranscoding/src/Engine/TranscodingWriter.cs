@@ -116,7 +116,7 @@ namespace Ralralor.Ma.Transcoding.Engine
                 procCommand.ExecuteNonQuery();
 
                 // grab the pk from the output param
-                tableInfo.ComponentMapping.TranscodingId = (long)outputParam.Value;
+                tableInfo.ComponentMapping.TranscodingId = Convert.ToInt64(outputParam.Value, CultureInfo.InvariantCulture);
             }
         }
 

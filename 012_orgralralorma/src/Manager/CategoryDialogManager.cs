@@ -183,7 +183,7 @@ namespace org.ralralor.ma.Manager
 
                 // The cast unboxes, so it throws InvalidCastException if the output value is
                 // DBNull or any type other than long.
-                return (long)catIDParameter.Value;
+                return Convert.ToInt64(catIDParameter.Value, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
     }
