@@ -82,6 +82,15 @@ namespace Ralralor.Ma.Transcoding.Manager
                 var periodColumn = this._transcodingTableInfo.Columns[timeDimensionTranscoding.PeriodColumnId];
                 // The time dimension is taken to be the first component in the collection.
                 var dsdTimeDimension = this._transcodingTableInfo.ComponentsAsCollection[0];
+                // Rows of an earlier rule for the same frequency are dropped so only the new ones remain.
+                var staleRows = this._transcodingTableInfo.TranscodingDataTable.Rows.Cast<DataRow>()
+                    .Where(row => row[dsdTimeDimension.Position] is long && this.GetCodeId(timeDimensionTranscoding.Freq.EnumType, (long)row[dsdTimeDimension.Position]) != null)
+                    .ToList();
+                foreach (var staleRow in staleRows)
+                {
+                    this._transcodingTableInfo.TranscodingDataTable.Rows.Remove(staleRow);
+                }
+
                 foreach (var codeMapping in timeDimensionTranscoding.PeriodCodeMapping)
                 {
                     var newRow = this._transcodingTableInfo.TranscodingDataTable.NewRow();
