@@ -80,7 +80,7 @@ namespace Ralralor.Quavevio.UI.DBConnectionDialog
             ConnectionParameterValueObject provider = this._connectionFormFactory.GetProviderFromProviderName(providerName) ?? ConnectionParameterValueObject.Empty;
             this.providerNameComboBox.SelectedItem = provider;
             this._firstTime = false;
-            if (!provider.Equals(ConnectionParameterValueObject.Empty))
+            if (!provider.Equals(ConnectionParameterValueObject.Empty) && this._providerFactory != null)
             {
                 this.testButton.Enabled = true;
             }
