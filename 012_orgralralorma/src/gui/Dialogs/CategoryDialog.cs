@@ -219,8 +219,8 @@ namespace org.ralralor.ma.gui.Dialogs
                     {
                         if (this._listLanguage.Items.Count != 0)
                         {
-                            this.TranslatedNames[this._listLanguage.PreviousLanguage] = this._nameTextBox.Text;
-                            this.TranslatedDescriptions[this._listLanguage.PreviousLanguage] = this.descTextBox.Text;
+                            this.TranslatedNames[this._listLanguage.Language] = this._nameTextBox.Text;
+                            this.TranslatedDescriptions[this._listLanguage.Language] = this.descTextBox.Text;
                             this.LanguageAdded();
                         }
                     }

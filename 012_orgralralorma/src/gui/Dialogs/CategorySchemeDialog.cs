@@ -132,8 +132,8 @@ namespace org.ralralor.ma.gui.Dialogs
                     // against string.Empty only.
                     if (!string.IsNullOrWhiteSpace(this.nameTextBox.Text) || !string.IsNullOrWhiteSpace(this.descTextBox.Text))
                     {
-                        this.TranslatedNames[this.listLanguage.PreviousLanguage] = this.nameTextBox.Text;
-                        this.TranslatedDescriptions[this.listLanguage.PreviousLanguage] = this.descTextBox.Text;
+                        this.TranslatedNames[this.listLanguage.Language] = this.nameTextBox.Text;
+                        this.TranslatedDescriptions[this.listLanguage.Language] = this.descTextBox.Text;
                         this.LanguageAdded();
                     }
 

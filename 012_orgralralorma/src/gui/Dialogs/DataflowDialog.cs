@@ -479,12 +479,12 @@ namespace org.ralralor.ma.gui.Dialogs
             {
                 if (l.ShowDialog() == DialogResult.OK)
                 {
-                    // Text typed for the previous language is stored before switching, but only
+                    // Text typed for the shown language is stored before switching, but only
                     // when one of the boxes is not blank.
                     if (!string.IsNullOrWhiteSpace(nameTextBox.Text) || !string.IsNullOrWhiteSpace(descTextBox.Text))
                     {
-                        TranslatedNames[listLanguage.PreviousLanguage] = nameTextBox.Text;
-                        TranslatedDescriptions[listLanguage.PreviousLanguage] = descTextBox.Text;
+                        TranslatedNames[listLanguage.Language] = nameTextBox.Text;
+                        TranslatedDescriptions[listLanguage.Language] = descTextBox.Text;
                         LanguageAdded();
                     }
 
