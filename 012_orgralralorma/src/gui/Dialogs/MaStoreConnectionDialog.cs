@@ -560,7 +560,21 @@ namespace org.ralralor.ma.gui.Dialogs
                 this.resultsdataGridView.Rows.Add(new object[] { "Checking if the target database contains Mapping Store schema", "..." });
                 // IsDbEmpty runs synchronously on the UI thread. After showing its message it
                 // rethrows a DbException.
-                if (this.IsDbEmpty())
+                bool isEmpty;
+                try
+                {
+                    isEmpty = this.IsDbEmpty();
+                }
+                catch (DbException ex)
+                {
+                    this.resultsdataGridView[1, counter].Value = ex.Message;
+                    backButton.Visible = true;
+                    stopProgressBar();
+                    nextControl.Select();
+                    return;
+                }
+
+                if (isEmpty)
                 {
                     this.resultsdataGridView[1, counter++].Value = "Empty";
                     this.initdb2(counter);
@@ -1292,6 +1306,16 @@ namespace org.ralralor.ma.gui.Dialogs
         private void upgradeWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Control next = this.backButton;
+            if (e.Error != null)
+            {
+                resultsdataGridView[1, this.resultsdataGridView.Rows.Count - 1].Value = e.Error.Message;
+                LogHelper.Write(e.Error);
+                backButton.Visible = true;
+                this.stopProgressBar();
+                next.Select();
+                return;
+            }
+
             IActionResult result = (IActionResult)e.Result;
             // The last row is the one added for the upgrade in
             // firstBackgroundWorker_RunWorkerCompleted.
