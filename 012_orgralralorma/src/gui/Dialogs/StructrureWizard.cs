@@ -265,6 +265,7 @@ namespace org.ralralor.ma.gui.Dialogs {
             nextButton.Enabled = false;
             TextBox textBox = (TextBox)sender;
             dataflowDataGridView.Rows.Clear();
+            finishButton.Enabled = (dsdDataGridView.Rows.Count > 0 || categorySchemeDataGridView.Rows.Count > 0);
             if (checkTextBoxFile(textBox)) {
                 string fileName = textBox.Text;
                 try {
@@ -302,6 +303,7 @@ namespace org.ralralor.ma.gui.Dialogs {
             nextButton.Enabled = false;
             TextBox textBox = (TextBox)sender;
             dsdDataGridView.Rows.Clear();
+            finishButton.Enabled = (categorySchemeDataGridView.Rows.Count > 0);
 
             if (checkTextBoxFile(textBox)) {
                 string fileName = textBox.Text;
