@@ -832,6 +832,18 @@ namespace org.ralralor.ma.gui {
 
 		private void fillTablesBackgroundWorker_RunWorkerCompleted(object sender, global::System.ComponentModel.RunWorkerCompletedEventArgs
 			 e) {
+			if (e.Error != null) {
+				_log.Error("An error occurred while loading structures from Mapping Store.", e.Error);
+				ResumeBindings();
+				Cursor = global::System.Windows.Forms.Cursors.Default;
+				AddResumeSelectedPanel();
+				mainForm.StopProgressBar();
+				global::System.Windows.Forms.MessageBox.Show("An error occured while trying to load the SDMX structural information from Mapping Store. The error message is :\r\n"
+					 + e.Error.Message, "Error", global::System.Windows.Forms.MessageBoxButtons
+					.OK, global::System.Windows.Forms.MessageBoxIcon.Hand);
+				return;
+			}
+
 			try {
 				dsdGridVIew.SuspendLayout();
 				dsdGridVIew.AutoGenerateColumns = false;
@@ -1510,6 +1522,14 @@ namespace org.ralralor.ma.gui {
 		private void DsdRemoveWorkOnRunWorkerCompleted(object sender, global::System.ComponentModel.RunWorkerCompletedEventArgs
 			 runWorkerCompletedEventArgs) {
 			mainForm.StopProgressBar();
+			if (runWorkerCompletedEventArgs.Error != null) {
+				_log.Error("Could not remove DSD or one of its dependencies", runWorkerCompletedEventArgs.Error);
+				global::System.Windows.Forms.MessageBox.Show("An error occurred while trying remove DSD. The error message was : \r\n"
+					 + runWorkerCompletedEventArgs.Error.Message, org.ralralor.ma.Properties.Resources
+					.ErrorTitle, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon
+					.Hand);
+				return;
+			}
 			var rowCollection = runWorkerCompletedEventArgs.Result as global::System.Collections.Generic.Stack
 				<global::System.Windows.Forms.DataGridViewRow>;
 			while (rowCollection != null && rowCollection.Count > 0) {
