@@ -97,7 +97,7 @@ namespace org.ralralor.ma.gui.userControls
             string iItem = string.Empty;
 
             // Items that are not DataRowView are drawn with empty text.
-            if (this.Items[e.Index] is DataRowView)
+            if (e.Index >= 0 && this.Items[e.Index] is DataRowView)
             {
                 iItem = ((DataRowView)this.Items[e.Index]).Row["LANGUAGE"].ToString();
             }
@@ -213,6 +213,10 @@ namespace org.ralralor.ma.gui.userControls
             if (iEnteredLanguage.Length > 50)
             {
                 MessageBox.Show("Language characters are too many... Please insert less characters.");
+                this.SelectedValue = this.PreviousLanguage;
+            }
+            else if (iEnteredLanguage.Length == 0)
+            {
                 this.SelectedValue = this.PreviousLanguage;
             }
             else
