@@ -104,6 +104,11 @@ namespace org.ralralor.ma.gui.userControls
             if (dt.Rows.Count == 0)
             {
                 // This case should not happened.
+                if (!dt.Columns.Contains("LANGUAGE"))
+                {
+                    dt.Columns.Add("LANGUAGE", typeof(string));
+                }
+
                 var nr = dt.NewRow();
 
                 nr["LANGUAGE"] = FailSafeLang;
