@@ -738,6 +738,13 @@ namespace org.ralralor.ma.gui.userControls.dataset
         {
             // This runs on the UI thread, which makes it the place to build tree nodes from the
             // filled tables.
+            if (e.Error != null)
+            {
+                this.mainForm.StatusBarText = "Error retrieving data from Mastore: " + e.Error.Message;
+                this.mainForm.StatusProgressBar = 100;
+                return;
+            }
+
             if (this.maStoreDataSet.DB_CONNECTION.Count > 0)
             {
                 this.mainForm.StatusBarText = "Retrieving tables from the databases";
