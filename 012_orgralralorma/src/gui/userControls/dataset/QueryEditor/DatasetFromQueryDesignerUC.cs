@@ -384,6 +384,7 @@ namespace org.ralralor.ma.gui.userControls.dataset.QueryEditor
                 return;
             }
 
+            long originalDatasetId = datasetRow.RowState == DataRowState.Detached ? -1 : datasetRow.DS_ID;
             try
             {
                 if (ValidateDataSetName())
@@ -515,6 +516,13 @@ namespace org.ralralor.ma.gui.userControls.dataset.QueryEditor
                 if (datasetRow.RowState != DataRowState.Detached)
                 {
                     datasetRow.RejectChanges();
+                }
+
+                // An insert that was rolled back leaves the row accepted with an id the store does
+                // not have. Marking it as added makes the next save insert it again.
+                if (originalDatasetId < 0 && datasetRow.RowState == DataRowState.Unchanged && datasetRow.DS_ID != originalDatasetId)
+                {
+                    datasetRow.SetAdded();
                 }
             }
         }
@@ -895,7 +903,7 @@ namespace org.ralralor.ma.gui.userControls.dataset.QueryEditor
 
                 string columnName = (string)selectedRow["NAME"];
                 var dataSetColumn = new DataSetColumn(columnId, columnName);
-                if (MessageBox.Show(Resources.AskForLocalCodeSync, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (!_syncWorker.IsBusy && MessageBox.Show(Resources.AskForLocalCodeSync, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     DisableForm("Please wait. Synchronizing codes.");
                     _syncWorker.RunWorkerAsync(dataSetColumn);
@@ -1085,7 +1093,7 @@ namespace org.ralralor.ma.gui.userControls.dataset.QueryEditor
             {
                 return;
             }
-            if (MessageBox.Show(Resources.AskUserDeleteCodes, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (!this._deleteAllWorker.IsBusy && MessageBox.Show(Resources.AskUserDeleteCodes, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 string columnName = (string)selectedRow["NAME"];
                 var dataSetColumn = new DataSetColumn(columnId, columnName);
