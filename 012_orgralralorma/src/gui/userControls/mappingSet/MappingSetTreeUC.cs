@@ -272,6 +272,12 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
             bwSaveDb.RunWorkerCompleted += (o, args) =>
             {
                 mappingSetUC.MainForm.StopProgressBar();
+                if (args.Error != null)
+                {
+                    MessageBox.Show(args.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
                 var actionResult = args.Result as bool?;
                 if (actionResult.HasValue)
                 {
@@ -438,6 +444,12 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
             bwSaveDb.RunWorkerCompleted += (o, args) =>
             {
                 mappingSetUC.MainForm.StopProgressBar();
+                if (args.Error != null)
+                {
+                    MessageBox.Show(args.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
                 var actionResult = args.Result as bool?;
                 if (actionResult.HasValue)
                 {
