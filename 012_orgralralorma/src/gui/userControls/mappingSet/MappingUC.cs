@@ -1443,6 +1443,12 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
 
                 if (!SetConstant(componentConcept, componentName, componentID, constantValue, newMapping, newMappingRow))
                 {
+                    foreach (MaStoreDataSet.COM_COL_MAPPING_COMPONENTRow componentRow in newMapping_ComponentRows)
+                    {
+                        maStoreDataSet.COM_COL_MAPPING_COMPONENT.Rows.Remove(componentRow);
+                    }
+                    maStoreDataSet.COMPONENT_MAPPING.Rows.Remove(newMappingRow);
+                    removeMappingForXS(dsdItem.Text);
                     return;
                 }
             }
@@ -2310,6 +2316,10 @@ namespace org.ralralor.ma.gui.userControls.mappingSet
 
                 }
                 saveButton_Click(sender, e);
+                if (IsUnsaved())
+                {
+                    return;
+                }
 
             }
             var mappingStoreConnectionManager = new Ralralor.Ma.Helpers.MappingStoreConnectionManager();
