@@ -773,10 +773,13 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                                 // Throws if the code column for this description has not been read
                                 // yet in the current row.
                                 string code = descriptions[columnName];
-                                var localColumnCode = new LocalColumnCode(columnInfo.DatasetColumnId, code);
-                                columnInfo.CodeMap.Add(code, localColumnCode);
-                                LocalisedStringCollection descs = localColumnCode.Descriptions;
-                                descs.Add(new LocalisedDescription() { Text = fieldValueList[i] });
+                                if (!columnInfo.CodeMap.TryGetValue(code, out _))
+                                {
+                                    var localColumnCode = new LocalColumnCode(columnInfo.DatasetColumnId, code);
+                                    columnInfo.CodeMap.Add(code, localColumnCode);
+                                    LocalisedStringCollection descs = localColumnCode.Descriptions;
+                                    descs.Add(new LocalisedDescription() { Text = fieldValueList[i] });
+                                }
                             }
                         }
 
@@ -1030,7 +1033,11 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                     // SetTranscodingGridSource.
                     if (IsHandleCreated)
                     {
-                        var action = new MethodInvoker(() => transcodingGrid.DataSource = TableInfo.TranscodingDataTable);
+                        var action = new MethodInvoker(() =>
+                        {
+                            transcodingSource.DataSource = TableInfo.TranscodingDataTable;
+                            transcodingGrid.DataSource = transcodingSource;
+                        });
                         Invoke(action);
                     }
                 }
@@ -1319,6 +1326,11 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                 {
                     foreach (DsdComponent component in _transcodingTableInfo.Components)
                     {
+                        if (result.ContainsKey(component.CodelistId))
+                        {
+                            continue;
+                        }
+
                         dataTable.Clear();
                         cstAdapter.FillByCodeListID(dataTable, component.CodelistId);
                         var values = new Dictionary<string, long>(StringComparer.Ordinal);
@@ -1346,6 +1358,11 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                 {
                     foreach (DsdComponent component in _transcodingTableInfo.Components)
                     {
+                        if (result.ContainsKey(component.CodelistId))
+                        {
+                            continue;
+                        }
+
                         dataTable.Clear();
                         cstAdapter.FillByCodeListID(dataTable, component.CodelistId);
                         var values = new Dictionary<long, string>();
@@ -1551,7 +1568,7 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
             foreach (DsdComponent component in _transcodingTableInfo.Components)
             {
                 string col = _transcodingTableInfo.TranscodingDataTable.Columns[component.Position].ColumnName;
-                result = "[" + col + "] IS NULL";
+                result += (result.Length > 0 ? " OR " : string.Empty) + "[" + col + "] IS NULL";
             }
 
             return result;
@@ -1825,6 +1842,8 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                 return;
             }
 
+            Invoke(new MethodInvoker(() =>
+            {
             if (transcodingGrid.Columns.Contains(targetName) && transcodingGrid.Columns.Contains(sourceName))
             {
                 var targetColumn = transcodingGrid.Columns[targetName] as DataGridViewComboBoxColumn;
@@ -1938,10 +1957,22 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                 e.Result = DialogResult.Cancel;
 
             }
+            }));
         }
 
         private void backgroundWorkerAutoMatch_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null || e.Result == null)
+            {
+                if (e.Error != null)
+                {
+                    _log.Error(e.Error.Message, e.Error);
+                }
+
+                _transcodingDialog.StopProgressBar();
+                return;
+            }
+
             // Cancel is checked before the cast, because Result then holds a DialogResult, not an
             // int.
             if (e.Result is DialogResult && (DialogResult)e.Result == DialogResult.Cancel)
@@ -2009,6 +2040,8 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                 return;
             }
 
+            Invoke(new MethodInvoker(() =>
+            {
             if (transcodingGrid.Columns.Contains(targetName) && transcodingGrid.Columns.Contains(sourceName))
             {
                 var targetColumn = transcodingGrid.Columns[targetName] as DataGridViewComboBoxColumn;
@@ -2106,10 +2139,18 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                 }
                 e.Result = DialogResult.Cancel;
             }
+            }));
         }
 
         private void backgroundWorkerAutoMatchExport_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                _log.Error(e.Error.Message, e.Error);
+                _transcodingDialog.StopProgressBar();
+                return;
+            }
+
             if (e.Result is DialogResult && (DialogResult)e.Result == DialogResult.Cancel)
             {
                 _transcodingDialog.StopProgressBar();
@@ -2117,6 +2158,11 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
             }
 
             List<Tuple<string, string, string, string>> sourceTargetScores = (List<Tuple<string, string, string, string>>)e.Result;
+            if (sourceTargetScores == null)
+            {
+                _transcodingDialog.StopProgressBar();
+                return;
+            }
 
             using (SaveFileDialog sfd = new SaveFileDialog())
             {
