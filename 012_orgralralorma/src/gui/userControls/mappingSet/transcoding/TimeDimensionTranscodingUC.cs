@@ -137,21 +137,25 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
             }
 
             // Date mode always hides the period controls. Clearing the checkbox re-enables the
-            // text panel but does not show the period grid again.
+            // text panel and shows the period grid again when the format has periods. The flag is
+            // stored first, as HasPeriods reads it, and only when the user toggles the checkbox.
+            _frequencyInfo.IsDateTime = this.dateFieldCheckBox.Checked;
             if (this.dateFieldCheckBox.Checked)
             {
                 this.textDatePanel.Enabled = false;
                 this.datePanel.Enabled = true;
                 this.HidePeriod();
+                this._frequencyInfo.DateColumn = this.dateComboBox.SelectedValue as string;
             }
             else
             {
                 this.textDatePanel.Enabled = true;
                 this.datePanel.Enabled = false;
+                if (this._frequencyInfo.HasPeriods)
+                {
+                    this.ShowPeriodGrid(this._frequencyInfo.PeriodMapping, this._frequencyInfo);
+                }
             }
-            // The flag is stored after the panels are switched, and only when the user toggles the
-            // checkbox.
-            _frequencyInfo.IsDateTime = this.dateFieldCheckBox.Checked;
         }
 
         /// <summary>
