@@ -337,7 +337,7 @@ namespace org.ralralor.ma.gui.userControls.structure
             // The key carries the locale, e.g. a locale "en" gives "Name(en)".
             var nameKey = string.Format(CultureInfo.InvariantCulture, "Name({0})", current.Locale);
             values.Add(new PropertyValuePair(nameKey, current.Value));
-            ITextTypeWrapperMutableObject textTypeOrDefault = concept.Names.GetCurrent();
+            ITextTypeWrapperMutableObject textTypeOrDefault = concept.Descriptions.GetCurrent() ?? current;
             var descKey = string.Format(CultureInfo.InvariantCulture, "Description({0})", textTypeOrDefault.Locale);
             values.Add(new PropertyValuePair(descKey, textTypeOrDefault.Value));
             IMaintainableRefObject scheme = conceptRef.MaintainableReference;
