@@ -125,7 +125,7 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree
                     var nodeTag1 = treeNode.Tag as NodeTag;
                     if (nodeTag1 != null && nodeTag1.NodeType == CategoryTreeNodeType.Dataflow && nodeTag1.SystemId == nodeTag.SystemId)
                     {
-                        SetDataflowFont(treeNode, false, inUsage);
+                        SetDataflowFont((IDataflowMutableObject)nodeTag.SdmxObject, treeNode);
                     }
                 });
         }
@@ -153,7 +153,7 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree
                     var nodeTag1 = treeNode.Tag as NodeTag;
                     if (nodeTag1 != null && nodeTag1.NodeType == CategoryTreeNodeType.Dataflow && nodeTag1.SystemId == nodeTag.SystemId)
                     {
-                        SetDataflowFont(treeNode, isProduction, true);
+                        SetDataflowFont((IDataflowMutableObject)nodeTag.SdmxObject, treeNode);
                     }
                 });
         }
