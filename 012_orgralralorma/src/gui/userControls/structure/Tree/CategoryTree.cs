@@ -986,6 +986,7 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree
             {
                 var eventArgs = new CategoryTreeCancelEventArgs { Node = e.Node, NodeTag = (NodeTag)e.Node.Tag };
                 this.OnBeforeSelect(eventArgs);
+                e.Cancel = e.Cancel || eventArgs.Cancel;
             }
         }
 
