@@ -252,7 +252,13 @@ namespace org.ralralor.ma.helpers
         /// </returns>
         public override int GetHashCode()
         {
-            return _versionList.GetHashCode();
+            int hash = 17;
+            foreach (int part in _versionList)
+            {
+                hash = unchecked(hash * 31 + part);
+            }
+
+            return hash;
         }
 
         /// <summary>
