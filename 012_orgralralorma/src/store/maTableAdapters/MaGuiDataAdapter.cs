@@ -177,22 +177,22 @@ namespace org.ralralor.ma.store.maTableAdapters
             }
             set
             {
-                // Re-points every owned command to the new connection. Adapter must be non-null
-                // here.
+                // Re-points every owned command to the new connection. The main adapter is skipped
+                // when it is null.
                 _connection = value;
-                if (this.Adapter.SelectCommand != null)
+                if (this.Adapter != null && this.Adapter.SelectCommand != null)
                 {
                     this.Adapter.SelectCommand.Connection = value;
                 }
-                if (this.Adapter.InsertCommand != null)
+                if (this.Adapter != null && this.Adapter.InsertCommand != null)
                 {
                     this.Adapter.InsertCommand.Connection = value;
                 }
-                if (this.Adapter.DeleteCommand != null)
+                if (this.Adapter != null && this.Adapter.DeleteCommand != null)
                 {
                     this.Adapter.DeleteCommand.Connection = value;
                 }
-                if (this.Adapter.UpdateCommand != null)
+                if (this.Adapter != null && this.Adapter.UpdateCommand != null)
                 {
                     this.Adapter.UpdateCommand.Connection = value;
                 }
@@ -626,9 +626,15 @@ namespace org.ralralor.ma.store.maTableAdapters
             parameters.Add(new MaGuiParameter("param", DbType.Int64, foreignKeyValue));
             AddParametersToCommand(parameters, command);
 
-            // ExecuteReader does not open the connection, so it must already be open, for example
-            // by BeginTransaction.
-            using (DbDataReader reader = command.ExecuteReader())
+            // ExecuteReader does not open the connection, so a closed one is opened here and
+            // closed again when the reader is disposed.
+            bool mustCloseWhenFinished = false;
+            if (command.Connection.State == ConnectionState.Closed)
+            {
+                command.Connection.Open();
+                mustCloseWhenFinished = true;
+            }
+            using (DbDataReader reader = command.ExecuteReader(mustCloseWhenFinished ? CommandBehavior.CloseConnection : CommandBehavior.Default))
             {
                 while (reader.Read())
                 {
