@@ -148,16 +148,25 @@ namespace org.ralralor.ma.store.maTableAdapters
         /// </summary>
         public static void CommitTransaction()
         {
-            if (MaGuiDataAdapterFactory.transaction != null)
+            try
             {
-                MaGuiDataAdapterFactory.transaction.Commit();
-                MaGuiDataAdapterFactory.transaction.Dispose();
-                MaGuiDataAdapterFactory.transaction = null;
+                if (MaGuiDataAdapterFactory.transaction != null)
+                {
+                    MaGuiDataAdapterFactory.transaction.Commit();
+                }
             }
-            // The shared connection is closed even when no transaction was active.
-            if (Connection != null && Connection.State != ConnectionState.Closed)
+            finally
             {
-                Connection.Close();
+                if (MaGuiDataAdapterFactory.transaction != null)
+                {
+                    MaGuiDataAdapterFactory.transaction.Dispose();
+                    MaGuiDataAdapterFactory.transaction = null;
+                }
+                // The shared connection is closed even when no transaction was active.
+                if (Connection != null && Connection.State != ConnectionState.Closed)
+                {
+                    Connection.Close();
+                }
             }
             if (!isInitialized)
             {
