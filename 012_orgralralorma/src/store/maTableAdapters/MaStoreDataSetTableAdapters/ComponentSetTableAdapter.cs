@@ -34,6 +34,9 @@ namespace org.ralralor.ma.store.maTableAdapters.MaStoreDataSetTableAdapters {
 
         public virtual MaStoreDataSet.ComponentSetDataTable GetData() {
             System.Data.Common.DbDataAdapter adapter = this.AdapterCollection["Fill"];
+            List<MaGuiParameter> param = new List<MaGuiParameter>();
+            param.Add(new MaGuiParameter("language", DbType.String, LanguageHelper.CurrentLanguage));
+            this.AddParametersToAdapter(param, adapter);
             MaStoreDataSet.ComponentSetDataTable dataTable = new MaStoreDataSet.ComponentSetDataTable();
             adapter.Fill(dataTable);
             return dataTable;
