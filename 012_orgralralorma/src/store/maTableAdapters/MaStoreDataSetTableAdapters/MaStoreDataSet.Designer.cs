@@ -88,7 +88,7 @@ namespace org.ralralor.ma.store.maTableAdapters.MaStoreDataSetTableAdapters {
         
 		protected override void CreateExtraCommands(){
 			base.CreateExtraCommands();
-			System.Data.Common.DbCommand deleteCommand = this.CreateCommandForCustomMethod("DELETE FROM LOCAL_COLUMN WHERE COL_ID = @colid");
+			System.Data.Common.DbCommand deleteCommand = this.CreateCommandForCustomMethod("DELETE FROM DATASET_COLUMN WHERE COL_ID = @colid");
 			this.CommandCollection.Add("DeleteByPK", deleteCommand);
 
 			System.Data.Common.DbCommand command = this.CreateCommandForCustomMethod("UPDATE DATASET_COLUMN SET NAME = @name, DESCRIPTION = @description WHERE COL_ID = @colid ");
