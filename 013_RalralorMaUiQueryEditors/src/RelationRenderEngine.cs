@@ -411,6 +411,7 @@ namespace Ralralor.Ma.Ui.QueryEditors
 
             // Width is rescaled on every draw, e.g. Border 5 and Factor 1.5 give 7.5.
             _myPen.Width = (float)(_border * _factor);
+            _myPen.Color = _linecolor;
 
             if (_sourceForm.AsForm.WindowState != FormWindowState.Minimized && _destForm.AsForm.WindowState != FormWindowState.Minimized)
             {
