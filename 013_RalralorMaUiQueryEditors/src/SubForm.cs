@@ -369,7 +369,11 @@ namespace Ralralor.Ma.Ui.QueryEditors
             }
             catch (Exception)
             {
-                font.Dispose();
+                if (!ReferenceEquals(font, DefaultFont))
+                {
+                    font.Dispose();
+                }
+
                 throw;
             }
 
