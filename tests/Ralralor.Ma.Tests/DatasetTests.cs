@@ -163,6 +163,14 @@ namespace Ralralor.Ma.Tests
             string sql = manager.GetSqlQuery(this.Ddatabase(), metadata);
             Assert.Equal(new[] { "name code country sex obs_value UNIT", "Belgium BE BE M 5 MIO", "France FR FR M 32 MIO" }, this.Rows(sql));
             Assert.Equal(sql, manager.GetSqlQuery(this.Ddatabase(), manager.ReadQueryMetadata(manager.WriteQueryMetadata(metadata), controller)));
+
+            // cross joins in a chain keep the table in the middle
+            metadata = manager.CreateQueryMetadata();
+            tables = new SelectTableDialogManager(metadata, controller);
+            ITableInstance first = tables.AddTable("country"), middle = tables.AddTable("population"), last = tables.AddTable("country");
+            manager.CreateNewCrossJoinRelation(first, middle, metadata.Constraints, first);
+            manager.CreateNewCrossJoinRelation(middle, last, metadata.Constraints, middle);
+            Assert.Equal(1 + 2 * 4 * 2, this.Rows(manager.GetSqlQuery(this.Ddatabase(), metadata)).Length);
         }
 
         [Fact]
@@ -185,6 +193,8 @@ namespace Ralralor.Ma.Tests
                 manager.AddTableConstraints(table, metadata, new[] { constraint });
             }
 
+            // a constraint on a column with no values yet adds no where clause
+            metadata.Constraints.Add(new AllowedValues { ColumnInstance = Column(men, "sex") });
             Assert.Equal(new[] { "country sex obs_value", "BE F 6", "BE M 5", "DE F 41", "FR M 32" }, this.Rows(manager.GetSqlQuery(this.Ddatabase(), metadata)));
 
             // Merging needs a table in no union: two columns of the same type become KEY_TAG and TAG_VALUE rows.

@@ -77,7 +77,11 @@ namespace Ralralor.Ma.Tests
             var schema = this._factory.GetSchemaEngine(this._store);
             Assert.Equal(schema.GetAvailableVersion(), schema.RetrieveVersion());
             AssertAlice(this._factory.GetRetrieverEngine(this._store));
-            AssertAlice(this._factory.GetRetrieverEngine(new XmlSecurityStore(() => new MemoryStream(Encoding.UTF8.GetBytes(Xml)))));
+            var xml = this._factory.GetRetrieverEngine(new XmlSecurityStore(() => new MemoryStream(Encoding.UTF8.GetBytes(Xml))));
+            AssertAlice(xml);
+
+            // bob's element is self-closing: the rules and stores of the user after him are not his
+            Assert.Empty(xml.GetUser("bob").AccessRules);
         }
 
         [Fact]
