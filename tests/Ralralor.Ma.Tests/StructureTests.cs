@@ -158,7 +158,10 @@ namespace Ralralor.Ma.Tests
         {
             long themes = this.SysId("CS_THEMES"), eco = this.Category("ECO"), dsd = this.SysId("DSD_TEST");
             Assert.Equal(new[] { "ID : ECO", "ID : GDP", "ID : POP" }, Dependencies(new CATEGORY_SCHEMETableAdapter(), themes)["Categories"].Where(s => s != string.Empty).OrderBy(s => s));
-            Assert.Equal(new[] { "ID : GDP" }, Dependencies(new CATEGORYTableAdapter(), eco)["Categories"]);
+            // the panel asks for a category's dependencies outside a transaction
+            var categories = new CATEGORYTableAdapter();
+            categories.InitialiseDependencies();
+            Assert.Equal(new[] { "ID : GDP" }, categories.GetDependencies(eco)["Categories"]);
             Assert.Equal(new[] { "ID : DF_TEST", "VERSION : 1.0", "AGENCY : TEST" }, Dependencies(new CATEGORYTableAdapter(), this.Category("GDP"))["Dataflow"]);
             Assert.Equal(new[] { "ID : DF_TEST", "VERSION : 1.0", "AGENCY : TEST" }, Dependencies(new DSDTableAdapter(), dsd)["Dataflow"]);
 
