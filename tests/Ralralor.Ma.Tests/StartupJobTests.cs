@@ -84,6 +84,15 @@ namespace Ralralor.Ma.Tests
                 helper = new UpgradeHelper(connection);
                 Assert.True(!helper.UpgradeNeeded && helper.RequiredDBVersion < helper.DBVersion);
             }
+
+            // An upgrade that throws is reported on the dialog's results page.
+            using (var dialog = new MaStoreConnectionDialog())
+            {
+                var grid = (DataGridView)Field(dialog, "resultsdataGridView").GetValue(dialog);
+                grid.Rows.Add("Upgrading", string.Empty);
+                Call(dialog, "upgradeWorker_RunWorkerCompleted", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new InvalidOperationException("lost"), false));
+                Assert.Equal("lost", grid[1, grid.Rows.Count - 1].Value);
+            }
         }
 
         [Fact]
