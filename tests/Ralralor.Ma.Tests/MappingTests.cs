@@ -90,13 +90,13 @@ namespace Ralralor.Ma.Tests
 
         public void Dispose()
         {
-            this.Scalar("UPDATE DATAFLOW SET MAP_SET_ID = @previous WHERE DF_ID = @df; DELETE FROM MAPPING_SET WHERE ID LIKE 'MS17%'; SELECT 0", new { previous = this._previous, df = this.Dataflow });
+            this.Scalar("UPDATE DATAFLOW SET MAP_SET_ID = @previous WHERE DF_ID = @df; DELETE FROM MAPPING_SET WHERE ID LIKE 'MS%'; SELECT 0", new { previous = this._previous, df = this.Dataflow });
         }
 
         [Fact]
         public void MappingSetGoesIntoProductionOnlyWhenCompleteThenOutAndIsRemoved()
         {
-            long set = this.NewMappingSet("MS17PROD");
+            long set = this.NewMappingSet("MSPROD");
             this.Map(set, "FREQ", "FREQ_C");
             this.Map(set, "REF_AREA", "AREA");
             var service = new MappingService(new MappingRepository());
@@ -139,7 +139,7 @@ namespace Ralralor.Ma.Tests
         [Fact]
         public void CodedTranscodingRulesAndScriptsAreWrittenChangedAndDeleted()
         {
-            long map = this.Map(this.NewMappingSet("MS17CODED"), "FREQ", "FREQ_C");
+            long map = this.Map(this.NewMappingSet("MSCODED"), "FREQ", "FREQ_C");
             var settings = new MappingStoreConnectionManager().MappingStoreConnectionStringSettings;
             var info = new NewTranscodingManager(settings).Run(map);
             long codelist = this.Scalar("SELECT CL_ID FROM COMPONENT C INNER JOIN DATAFLOW D ON D.DSD_ID = C.DSD_ID WHERE D.DF_ID = @df AND C.ID = 'FREQ'", new { df = this.Dataflow });
@@ -174,7 +174,7 @@ namespace Ralralor.Ma.Tests
         [Fact]
         public void CodedTranscodingDialogImportsCodesMatchesSynchronisesAndImportsRules()
         {
-            long map = this.Map(this.NewMappingSet("MS17MATCH"), "FREQ", "FREQ_C");
+            long map = this.Map(this.NewMappingSet("MSMATCH"), "FREQ", "FREQ_C");
             var set = new org.ralralor.ma.MaStoreDataSet();
             new DATASETTableAdapter().FillByName(set.DATASET, Ddb);
             new DB_CONNECTIONTableAdapter().Fill(set.DB_CONNECTION);
@@ -262,10 +262,10 @@ namespace Ralralor.Ma.Tests
                     () => StartupJobTests.Call(panel.MappingSetTreeUC, "newMappingSetToolStripMenuItem_Click", null, EventArgs.Empty),
                     box =>
                     {
-                        box.Controls.Find("idTextBox", true).Single().Text = "MS28NEW";
+                        box.Controls.Find("idTextBox", true).Single().Text = "MSNEW";
                         ((Button)box.Controls.Find("okButton", true).Single()).PerformClick();
                     });
-                Assert.Equal("MS28NEW", categoryTree.SelectedNode.Text);
+                Assert.Equal("MSNEW", categoryTree.SelectedNode.Text);
                 Assert.False(button.Enabled);
             }
 
@@ -304,7 +304,7 @@ namespace Ralralor.Ma.Tests
             Assert.Equal(new[] { "Q1", "Q2", "Q3", "Q4" }, periods[quarterly.EnumType].Keys.OrderBy(code => code));
             Assert.Equal(2, periods[TimeFormat.GetTimeFormatFromCodeId("S").EnumType].Count);
 
-            long map = this.Map(this.NewMappingSet("MS17TIME"), "TIME_PERIOD", "YEAR_C", "PERIOD_C");
+            long map = this.Map(this.NewMappingSet("MSTIME"), "TIME_PERIOD", "YEAR_C", "PERIOD_C");
             var info = this.TimeTranscoding(map);
             Assert.False(info.Enabled);
             info.Enabled = true;
@@ -338,22 +338,22 @@ namespace Ralralor.Ma.Tests
         [Fact]
         public void LastUpdatedUpdatedStatusAndHeaderAreStoredAndCleared()
         {
-            this.NewMappingSet("MS17SPECIAL");
+            this.NewMappingSet("MSSPECIAL");
             long dataset = this.Scalar("SELECT DS_ID FROM DATASET WHERE NAME = @Ddb", new { Ddb });
             Func<string, Tuple<string, long>> column = name => Tuple.Create(name, this.Scalar("SELECT COL_ID FROM DATASET_COLUMN WHERE DS_ID = @dataset AND NAME = @name", new { dataset, name }));
             var executor = new DatabaseExecutor();
-            executor.SaveConstantValue("2021-03-01 10:00:00Z", "MS17SPECIAL", "LAST_UP");
-            Assert.Equal("2021-03-01 10:00:00Z", executor.GetMapIdAndConstant("MS17SPECIAL", "LAST_UP").Item2);
-            executor.SaveDatasetColumn(column("LAST_UPD"), "MS17SPECIAL", dataset, "LAST_UP");
-            Assert.Equal(string.Empty, executor.GetMapIdAndConstant("MS17SPECIAL", "LAST_UP").Item2);
-            Assert.Equal("LAST_UPD", executor.GetColumnNameAndId(executor.GetMapIdAndConstant("MS17SPECIAL", "LAST_UP").Item1, dataset).Item1);
-            executor.SaveOff("MS17SPECIAL", "LAST_UP");
-            Assert.Null(executor.GetMapIdAndConstant("MS17SPECIAL", "LAST_UP"));
+            executor.SaveConstantValue("2021-03-01 10:00:00Z", "MSSPECIAL", "LAST_UP");
+            Assert.Equal("2021-03-01 10:00:00Z", executor.GetMapIdAndConstant("MSSPECIAL", "LAST_UP").Item2);
+            executor.SaveDatasetColumn(column("LAST_UPD"), "MSSPECIAL", dataset, "LAST_UP");
+            Assert.Equal(string.Empty, executor.GetMapIdAndConstant("MSSPECIAL", "LAST_UP").Item2);
+            Assert.Equal("LAST_UPD", executor.GetColumnNameAndId(executor.GetMapIdAndConstant("MSSPECIAL", "LAST_UP").Item1, dataset).Item1);
+            executor.SaveOff("MSSPECIAL", "LAST_UP");
+            Assert.Null(executor.GetMapIdAndConstant("MSSPECIAL", "LAST_UP"));
 
             // Updated Status: the column's codes become rules to the update-status codes.
-            executor.SaveDatasetColumn(column("UPD"), "MS17SPECIAL", dataset, "UP_STATUS");
-            new CreateTranscodingAndSave().Run(column("UPD"), "MS17SPECIAL", new Dictionary<string, string> { { "Append", "N" }, { "Replace", "R" }, { "Delete", "D" } });
-            long map = (long)executor.GetMapIdAndConstant("MS17SPECIAL", "UP_STATUS").Item1;
+            executor.SaveDatasetColumn(column("UPD"), "MSSPECIAL", dataset, "UP_STATUS");
+            new CreateTranscodingAndSave().Run(column("UPD"), "MSSPECIAL", new Dictionary<string, string> { { "Append", "N" }, { "Replace", "R" }, { "Delete", "D" } });
+            long map = (long)executor.GetMapIdAndConstant("MSSPECIAL", "UP_STATUS").Item1;
             Assert.Equal(new[] { "D=Delete", "N=Append", "R=Replace" }, this.Rules(map));
 
             // Header information cleared: header, parties, contacts and their texts.
