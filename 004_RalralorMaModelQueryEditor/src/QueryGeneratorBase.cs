@@ -110,24 +110,24 @@ namespace Ralralor.Ma.Model.QueryEditor {
             ITableInstance table = queryMetadata.UnionRelations.GetFirstTableOfUnion();
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.Append(" select ");
-            bool flag = false;
+            bool started = false;
             foreach (IColumnInstance column in table.ColumnInstances) {
                 if (!column.IsReturned) {
                     continue;
                 }
-                if (flag) {
+                if (started) {
                     stringBuilder.Append(", ");
                 }
 
                 stringBuilder.Append(column.ID);
-                flag = true;
+                started = true;
             }
 
             stringBuilder.Append(" from ( ");
             stringBuilder.Append(Environment.NewLine);
-            flag = false;
+            started = false;
             while (table != null) {
-                if (flag) {
+                if (started) {
                     stringBuilder.Append(Environment.NewLine);
                     stringBuilder.Append(" union all ");
                     stringBuilder.Append(Environment.NewLine);
@@ -135,35 +135,35 @@ namespace Ralralor.Ma.Model.QueryEditor {
 
                 stringBuilder.Append(GetSqlFrom(queryMetadata, table, false));
                 table = table.GetNextUnionTable();
-                flag = true;
+                started = true;
             }
 
             stringBuilder.Append(Environment.NewLine);
             stringBuilder.Append(" ) uniontable ");
             stringBuilder.Append(Environment.NewLine);
             if (queryMetadata.Constraints.Count > 0) {
-                flag = false;
+                started = false;
                 foreach (IAllowedValues constraint in queryMetadata.Constraints) {
                     if (constraint.ColumnInstance == null || constraint.Values.Count <= 0) {
                         continue;
                     }
-                    if (flag) {
+                    if (started) {
                         stringBuilder.Append(" and ");
                     } else {
                         stringBuilder.Append(" where ");
                     }
 
-                    object obj = $" {constraint.LogicalOperator} ";
-                    object obj2 = null;
+                    object start = $" {constraint.LogicalOperator} ";
+                    object interStart = null;
                     stringBuilder.Append(" ( ");
                     foreach (Value val in constraint.Values) {
-                        stringBuilder.Append(obj2);
-                        obj2 = obj;
+                        stringBuilder.Append(interStart);
+                        interStart = start;
                         BuildConstraint(val, stringBuilder, constraint);
                     }
 
                     stringBuilder.Append(" ) ");
-                    flag = true;
+                    started = true;
                 }
             }
 
@@ -237,20 +237,18 @@ namespace Ralralor.Ma.Model.QueryEditor {
             compositeTableInstance.ID = "merged1";
             StringBuilder colInstExceptCol2merge = new StringBuilder("select ");
             bool startedSelectingColumns = false;
-            foreach (IColumnInstance columnInstance in tableInstance.ColumnInstances) {
-                IColumnInstance column = columnInstance;
+            foreach (IColumnInstance column in tableInstance.ColumnInstances) {
                 if (!queryMetadata.ColumnsMerging.Contains(column)) {
-                    IColumnInstance columnInstance2 = compositeTableInstance.AddColumnInstance();
-                    columnInstance2.Name = column.Name;
-                    columnInstance2.ID = column.ID;
-                    columnInstance2.IsPrimaryKey = column.IsPrimaryKey;
-                    columnInstance2.IsReturned = column.IsReturned;
-                    columnInstance2.Type = column.Type;
-                    columnInstance2.Index = column.Index;
-                    foreach (IAllowedValues allowedValue in queryMetadata.Constraints) {
-                        IAllowedValues value = allowedValue;
-                        if (value.ColumnInstance != null && value.ColumnInstance.ID == columnInstance2.ID) {
-                            value.ColumnInstance = columnInstance2;
+                    IColumnInstance compositeColumn = compositeTableInstance.AddColumnInstance();
+                    compositeColumn.Name = column.Name;
+                    compositeColumn.ID = column.ID;
+                    compositeColumn.IsPrimaryKey = column.IsPrimaryKey;
+                    compositeColumn.IsReturned = column.IsReturned;
+                    compositeColumn.Type = column.Type;
+                    compositeColumn.Index = column.Index;
+                    foreach (IAllowedValues constraint in queryMetadata.Constraints) {
+                        if (constraint.ColumnInstance != null && constraint.ColumnInstance.ID == compositeColumn.ID) {
+                            constraint.ColumnInstance = compositeColumn;
                         }
                     }
                 }
@@ -278,10 +276,9 @@ namespace Ralralor.Ma.Model.QueryEditor {
             sqlWith_key_tag_value.Append(measureColInst.Name);
             sqlWith_key_tag_value.Append($"{Environment.NewLine}-- Merging outer component {Environment.NewLine}");
             sqlWith_key_tag_value.Append(" from (");
-            bool flag2 = false;
-            foreach (IColumnInstance merging2 in columns2Merge) {
-                IColumnInstance column = merging2;
-                if (flag2) {
+            bool unionStarted = false;
+            foreach (IColumnInstance column in columns2Merge) {
+                if (unionStarted) {
                     sqlWith_key_tag_value.Append("union all ");
                 }
 
@@ -311,7 +308,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
                     sqlWith_key_tag_value.Append(tableInstance.Name);
                 }
 
-                flag2 = true;
+                unionStarted = true;
                 sqlWith_key_tag_value.Append(") ");
             }
 
@@ -319,28 +316,27 @@ namespace Ralralor.Ma.Model.QueryEditor {
             sqlWith_key_tag_value.Append(compositeTableInstance.Name);
             compositeTableInstance.Query = sqlWith_key_tag_value.ToString();
             {
-            IColumnInstance columnInstance = compositeTableInstance.AddColumnInstance();
-            columnInstance.Name = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.Name;
-            columnInstance.ID = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.ID;
-            columnInstance.IsPrimaryKey = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.IsPrimaryKey;
-            columnInstance.IsReturned = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.IsReturned;
-            columnInstance.Type = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.Type;
-            columnInstance.Index = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.Index;
-            IColumnInstance columnInstance2 = compositeTableInstance.AddColumnInstance();
-            columnInstance2.Name = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.Name;
-            columnInstance2.ID = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.ID;
-            columnInstance2.IsPrimaryKey = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.IsPrimaryKey;
-            columnInstance2.IsReturned = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.IsReturned;
-            columnInstance2.Type = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.Type;
-            columnInstance2.Index = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.Index;
+            IColumnInstance dimensionColumn = compositeTableInstance.AddColumnInstance();
+            dimensionColumn.Name = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.Name;
+            dimensionColumn.ID = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.ID;
+            dimensionColumn.IsPrimaryKey = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.IsPrimaryKey;
+            dimensionColumn.IsReturned = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.IsReturned;
+            dimensionColumn.Type = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.Type;
+            dimensionColumn.Index = queryMetadata.ColumnsMerging.GeneratedDimensionColumnInstance.Index;
+            IColumnInstance measureColumn = compositeTableInstance.AddColumnInstance();
+            measureColumn.Name = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.Name;
+            measureColumn.ID = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.ID;
+            measureColumn.IsPrimaryKey = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.IsPrimaryKey;
+            measureColumn.IsReturned = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.IsReturned;
+            measureColumn.Type = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.Type;
+            measureColumn.Index = queryMetadata.ColumnsMerging.GeneratedMeasureColumnInstance.Index;
             foreach (IAllowedValues constraint in queryMetadata.Constraints) {
-                IAllowedValues value2 = constraint;
-                if (value2.ColumnInstance != null && value2.ColumnInstance.ID == columnInstance2.ID) {
-                    value2.ColumnInstance = columnInstance2;
+                if (constraint.ColumnInstance != null && constraint.ColumnInstance.ID == measureColumn.ID) {
+                    constraint.ColumnInstance = measureColumn;
                 }
 
-                if (value2.ColumnInstance != null && value2.ColumnInstance.ID == columnInstance.ID) {
-                    value2.ColumnInstance = columnInstance;
+                if (constraint.ColumnInstance != null && constraint.ColumnInstance.ID == dimensionColumn.ID) {
+                    constraint.ColumnInstance = dimensionColumn;
                 }
             }
             }
@@ -411,8 +407,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
 
                     bool innerInner1 = false;
                     _ = outerOuter2.Append($"{Environment.NewLine}( select ");
-                    foreach (IColumnInstance masterColumnInstances in masterTable.ColumnInstances) {
-                        IColumnInstance column = masterColumnInstances;
+                    foreach (IColumnInstance column in masterTable.ColumnInstances) {
                         if (innerInner1) {
                             _ = outerOuter2.Append(", ");
                         }
@@ -432,8 +427,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
                         innerInner1 = true;
                     }
 
-                    foreach (IColumnInstance slaveColumnInstances in slaveTable.ColumnInstances) {
-                        IColumnInstance column = slaveColumnInstances;
+                    foreach (IColumnInstance column in slaveTable.ColumnInstances) {
                         if (innerInner1) {
                             _ = outerOuter2.Append(", ");
                         }
@@ -523,10 +517,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
                 ITableInstance masterTable = queryMetadata.ColumnsMerging[0].TableInstance;
                 foreach (IRelation relation in queryMetadata.Relations) {
                     if (relation.TableInstanceFrom.Equals(masterTable)) {
-                        foreach (IColumnMapping mapping in relation.ColumnMappings) {
-                            IColumnMapping column2Merge = mapping;
-                            foreach (IColumnInstance columnInstance in compositeTableInstance.ColumnInstances) {
-                                IColumnInstance newColumnInstance = columnInstance;
+                        foreach (IColumnMapping column2Merge in relation.ColumnMappings) {
+                            foreach (IColumnInstance newColumnInstance in compositeTableInstance.ColumnInstances) {
                                 if (column2Merge.ColumnInstanceFrom.Name.Equals(newColumnInstance.Name)) {
                                     column2Merge.ColumnInstanceFrom = newColumnInstance;
                                     break;
@@ -536,10 +528,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
 
                         relation.TableInstanceFrom = compositeTableInstance;
                     } else if (relation.TableInstanceTo.Equals(masterTable)) {
-                        foreach (IColumnMapping mapping2 in relation.ColumnMappings) {
-                            IColumnMapping column2Merge = mapping2;
-                            foreach (IColumnInstance columnInstance2 in compositeTableInstance.ColumnInstances) {
-                                IColumnInstance newColumn2Instance = columnInstance2;
+                        foreach (IColumnMapping column2Merge in relation.ColumnMappings) {
+                            foreach (IColumnInstance newColumn2Instance in compositeTableInstance.ColumnInstances) {
                                 if (column2Merge.ColumnInstanceTo.Name.Equals(newColumn2Instance.Name)) {
                                     column2Merge.ColumnInstanceTo = newColumn2Instance;
                                     break;
@@ -551,8 +541,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
                     }
                 }
 
-                foreach (IColumnInstance columnInstance3 in masterTable.ColumnInstances) {
-                    _ = queryMetadata.ColumnInstances.Remove(columnInstance3);
+                foreach (IColumnInstance column in masterTable.ColumnInstances) {
+                    _ = queryMetadata.ColumnInstances.Remove(column);
                 }
 
                 _ = queryMetadata.TableInstances.Remove(masterTable);
@@ -606,10 +596,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
 
                 if (relation.TableInstanceFrom.Equals(masterTable)) {
                     relation.TableInstanceFrom = compositeTableInstance;
-                    foreach (IColumnMapping mapping in relation.ColumnMappings) {
-                        IColumnMapping columnMapping = mapping;
-                        foreach (IColumnInstance columnInstance in compositeTableInstance.ColumnInstances) {
-                            IColumnInstance newColumInstance = columnInstance;
+                    foreach (IColumnMapping columnMapping in relation.ColumnMappings) {
+                        foreach (IColumnInstance newColumInstance in compositeTableInstance.ColumnInstances) {
                             if (columnMapping.ColumnInstanceFrom.ID.Equals(newColumInstance.ID)) {
                                 columnMapping.ColumnInstanceFrom = newColumInstance;
                             }
@@ -617,10 +605,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
                     }
                 } else if (relation.TableInstanceTo.Equals(masterTable)) {
                     relation.TableInstanceTo = compositeTableInstance;
-                    foreach (IColumnMapping mapping2 in relation.ColumnMappings) {
-                        IColumnMapping columnMapping = mapping2;
-                        foreach (IColumnInstance columnInstance2 in compositeTableInstance.ColumnInstances) {
-                            IColumnInstance newColumInstance = columnInstance2;
+                    foreach (IColumnMapping columnMapping in relation.ColumnMappings) {
+                        foreach (IColumnInstance newColumInstance in compositeTableInstance.ColumnInstances) {
                             if (columnMapping.ColumnInstanceTo.ID.Equals(newColumInstance.ID)) {
                                 columnMapping.ColumnInstanceTo = newColumInstance;
                             }
@@ -630,10 +616,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
 
                 if (relation.TableInstanceFrom.Equals(slaveTable)) {
                     relation.TableInstanceFrom = compositeTableInstance;
-                    foreach (IColumnMapping mapping3 in relation.ColumnMappings) {
-                        IColumnMapping columnMapping = mapping3;
-                        foreach (IColumnInstance columnInstance3 in compositeTableInstance.ColumnInstances) {
-                            IColumnInstance newColumInstance = columnInstance3;
+                    foreach (IColumnMapping columnMapping in relation.ColumnMappings) {
+                        foreach (IColumnInstance newColumInstance in compositeTableInstance.ColumnInstances) {
                             if (columnMapping.ColumnInstanceFrom.ID.Equals(newColumInstance.ID)) {
                                 columnMapping.ColumnInstanceFrom = newColumInstance;
                             }
@@ -641,10 +625,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
                     }
                 } else if (relation.TableInstanceTo.Equals(slaveTable)) {
                     relation.TableInstanceTo = compositeTableInstance;
-                    foreach (IColumnMapping mapping4 in relation.ColumnMappings) {
-                        IColumnMapping columnMapping = mapping4;
-                        foreach (IColumnInstance columnInstance4 in compositeTableInstance.ColumnInstances) {
-                            IColumnInstance newColumInstance = columnInstance4;
+                    foreach (IColumnMapping columnMapping in relation.ColumnMappings) {
+                        foreach (IColumnInstance newColumInstance in compositeTableInstance.ColumnInstances) {
                             if (columnMapping.ColumnInstanceTo.ID.Equals(newColumInstance.ID)) {
                                 columnMapping.ColumnInstanceTo = newColumInstance;
                             }
@@ -662,10 +644,8 @@ namespace Ralralor.Ma.Model.QueryEditor {
                 if (colMergingTable.Equals(slaveTable)) {
                     List<IColumnInstance> toRemove_instances = new List<IColumnInstance>();
                     List<IColumnInstance> toAdd_instances = new List<IColumnInstance>();
-                    foreach (IColumnInstance oldColumn in queryMetadata.ColumnsMerging) {
-                        IColumnInstance curOldInstance = oldColumn;
-                        foreach (IColumnInstance columnInstance5 in compositeTableInstance.ColumnInstances) {
-                            IColumnInstance newInstance = columnInstance5;
+                    foreach (IColumnInstance curOldInstance in queryMetadata.ColumnsMerging) {
+                        foreach (IColumnInstance newInstance in compositeTableInstance.ColumnInstances) {
                             if (curOldInstance.ID.Equals(newInstance.ID)) {
                                 toRemove_instances.Add(curOldInstance);
                                 toAdd_instances.Add(newInstance);
@@ -674,8 +654,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
                     }
 
                     foreach (IColumnInstance toRemoveInstance in toRemove_instances) {
-                        IColumnInstance icolum = toRemoveInstance;
-                        _ = queryMetadata.ColumnsMerging.Remove(icolum);
+                        _ = queryMetadata.ColumnsMerging.Remove(toRemoveInstance);
                     }
 
                     foreach (IColumnInstance toAddInstance in toAdd_instances) {
@@ -684,12 +663,12 @@ namespace Ralralor.Ma.Model.QueryEditor {
                 }
             }
 
-            foreach (IColumnInstance columnInstance6 in masterTable.ColumnInstances) {
-                _ = queryMetadata.ColumnInstances.Remove(columnInstance6);
+            foreach (IColumnInstance column in masterTable.ColumnInstances) {
+                _ = queryMetadata.ColumnInstances.Remove(column);
             }
 
-            foreach (IColumnInstance columnInstance7 in slaveTable.ColumnInstances) {
-                _ = queryMetadata.ColumnInstances.Remove(columnInstance7);
+            foreach (IColumnInstance column in slaveTable.ColumnInstances) {
+                _ = queryMetadata.ColumnInstances.Remove(column);
             }
 
             _ = queryMetadata.TableInstances.Remove(masterTable);
