@@ -81,19 +81,17 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                 // empty instead of keeping an earlier choice.
                 columnCombo.SelectedIndex = -1;
                 columnCombo.SelectedItem = colId;
-                var start1 = start;
-                var length1 = length;
                 selection.Text = info.GetSample(colId);
-                if (start1 > -1 && length1 > 0)
+                if (start > -1 && length > 0)
                 {
-                    selection.Select(start1, length1);
+                    selection.Select(start, length);
                 }
-                else if (length1 == -1)
+                else if (length == -1)
                 {
                     // A length of -1 means up to the end of the sample. For "2020Q1" with start 4,
                     // this selects 6 - 4 = 2 characters. Any other combination leaves nothing
                     // selected.
-                    selection.Select(start1, selection.Text.Length - start1);
+                    selection.Select(start, selection.Text.Length - start);
                 }
             }
         }
