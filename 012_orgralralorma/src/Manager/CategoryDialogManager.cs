@@ -181,8 +181,8 @@ namespace org.ralralor.ma.Manager
 
                 command.ExecuteNonQuery();
 
-                // The cast unboxes, so it throws InvalidCastException if the output value is
-                // DBNull or any type other than long.
+                // A long or, where the store uses sequences, a decimal; DBNull throws
+                // InvalidCastException.
                 return Convert.ToInt64(catIDParameter.Value, System.Globalization.CultureInfo.InvariantCulture);
             }
         }

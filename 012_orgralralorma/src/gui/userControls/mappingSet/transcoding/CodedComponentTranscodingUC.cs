@@ -238,8 +238,8 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
         public void autoMatchDescription(Ralralor.Ma.Model.DataSetColumn fromColumn, Ralralor.Ma.Model.DsdComponent toComponent, TranscodingDialog transcodingDialog)
         {
             this._transcodingDialog = transcodingDialog;
-            // Runs on a background worker. The dialog is kept so the completion handler can stop
-            // its progress bar.
+            // Runs through a background worker, which hands the grid work to the UI thread. The
+            // dialog is kept so the completion handler can stop its progress bar.
             backgroundWorkerAutoMatch.RunWorkerAsync(new Tuple<DataSetColumn, DsdComponent>(fromColumn, toComponent));
         }
 
