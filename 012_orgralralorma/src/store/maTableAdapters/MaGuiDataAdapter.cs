@@ -626,42 +626,52 @@ namespace org.ralralor.ma.store.maTableAdapters
             parameters.Add(new MaGuiParameter("param", DbType.Int64, foreignKeyValue));
             AddParametersToCommand(parameters, command);
 
-            // ExecuteReader does not open the connection, so a closed one is opened here and
-            // closed again when the reader is disposed.
+            // ExecuteReader does not open the connection. As in CommandExecuteNonQuery, a closed one
+            // is opened here and closed in finally, also when the command throws.
             bool mustCloseWhenFinished = false;
             if (command.Connection.State == ConnectionState.Closed)
             {
                 command.Connection.Open();
                 mustCloseWhenFinished = true;
             }
-            using (DbDataReader reader = command.ExecuteReader(mustCloseWhenFinished ? CommandBehavior.CloseConnection : CommandBehavior.Default))
+            try
             {
-                while (reader.Read())
+                using (DbDataReader reader = command.ExecuteReader())
                 {
-                    for (int i = 0; i < reader.FieldCount; i++)
+                    while (reader.Read())
                     {
-                        // Only string values count. Numbers and DBNull give null through "as" and
-                        // are skipped.
-                        string value = reader[i] as string;
-                        // The name is matched in upper case against IdentifierColumns, but the
-                        // output keeps the column's own spelling.
-                        string columnName = reader.GetName(i).ToUpperInvariant();
-                        if (!string.IsNullOrEmpty(value) && IdentifierColumns.Contains(columnName))
+                        for (int i = 0; i < reader.FieldCount; i++)
                         {
-                            identifiers.Add(string.Format("{0} : {1}", reader.GetName(i), reader[i]));
+                            // Only string values count. Numbers and DBNull give null through "as" and
+                            // are skipped.
+                            string value = reader[i] as string;
+                            // The name is matched in upper case against IdentifierColumns, but the
+                            // output keeps the column's own spelling.
+                            string columnName = reader.GetName(i).ToUpperInvariant();
+                            if (!string.IsNullOrEmpty(value) && IdentifierColumns.Contains(columnName))
+                            {
+                                identifiers.Add(string.Format("{0} : {1}", reader.GetName(i), reader[i]));
+                            }
                         }
+                        // An empty entry separates records. Two rows with ID and VERSION give "ID :
+                        // A", "VERSION : 1", "", "ID : B", "VERSION : 2", with the trailing empty
+                        // entry removed below.
+                        identifiers.Add(string.Empty);
                     }
-                    // An empty entry separates records. Two rows with ID and VERSION give "ID :
-                    // A", "VERSION : 1", "", "ID : B", "VERSION : 2", with the trailing empty
-                    // entry removed below.
-                    identifiers.Add(string.Empty);
-                }
 
-                if (identifiers.Count > 0)
+                    if (identifiers.Count > 0)
+                    {
+                        // One row with no identifier values yields an empty list. Two such rows yield
+                        // a single empty entry, which still counts as a dependency.
+                        identifiers.RemoveAt(identifiers.Count - 1);
+                    }
+                }
+            }
+            finally
+            {
+                if (mustCloseWhenFinished && command.Connection.State != ConnectionState.Closed)
                 {
-                    // One row with no identifier values yields an empty list. Two such rows yield
-                    // a single empty entry, which still counts as a dependency.
-                    identifiers.RemoveAt(identifiers.Count - 1);
+                    command.Connection.Close();
                 }
             }
 
