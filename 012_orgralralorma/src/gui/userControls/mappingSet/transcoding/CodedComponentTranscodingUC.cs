@@ -773,7 +773,7 @@ namespace org.ralralor.ma.gui.userControls.mappingSet.transcoding
                                 // Throws if the code column for this description has not been read
                                 // yet in the current row.
                                 string code = descriptions[columnName];
-                                if (!columnInfo.CodeMap.TryGetValue(code, out _))
+                                if (!columnInfo.CodeMap.ContainsKey(code))
                                 {
                                     var localColumnCode = new LocalColumnCode(columnInfo.DatasetColumnId, code);
                                     columnInfo.CodeMap.Add(code, localColumnCode);
