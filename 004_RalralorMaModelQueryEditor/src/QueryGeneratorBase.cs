@@ -22,6 +22,15 @@ namespace Ralralor.Ma.Model.QueryEditor {
             return strToEscape.Replace("'", "''");
         }
 
+        /// <summary>
+        /// Returns the comma-separated values of an IN list, each escaped and quoted.
+        /// </summary>
+        /// <param name="values">Values separated by commas</param>
+        /// <returns>Quoted values separated by commas</returns>
+        private string GetEscapedList(string values) {
+            return string.Join(", ", Array.ConvertAll(values.Split(','), value => "'" + GetEscapedString(value.Trim()) + "'"));
+        }
+
         #region Fields
 
         /// <summary>
@@ -174,7 +183,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
             switch (value.Operator.ToUpperInvariant()) {
             case "IN":
             case "NOT IN":
-                sb.AppendFormat("( {0} {1} ({2}) )", constraint.ColumnInstance.ID, value.Operator, value.Val);
+                sb.AppendFormat("( {0} {1} ({2}) )", constraint.ColumnInstance.ID, value.Operator, GetEscapedList(value.Val));
                 break;
             default:
                 sb.AppendFormat("( {0} {1} \'{2}\' )", constraint.ColumnInstance.ID, value.Operator, GetEscapedString(value.Val));
@@ -797,7 +806,7 @@ namespace Ralralor.Ma.Model.QueryEditor {
             switch (value.Operator.ToUpperInvariant()) {
             case "IN":
             case "NOT IN":
-                _ = sb.AppendFormat("( {0}.{1} {2} ({3}) )", constraint.ColumnInstance.TableInstance.ID, constraint.ColumnInstance.Name, value.Operator, value.Val);
+                _ = sb.AppendFormat("( {0}.{1} {2} ({3}) )", constraint.ColumnInstance.TableInstance.ID, constraint.ColumnInstance.Name, value.Operator, GetEscapedList(value.Val));
                 break;
             default:
                 _ = sb.AppendFormat("( {0}.{1} {2} \'{3}\' )", constraint.ColumnInstance.TableInstance.ID, constraint.ColumnInstance.Name, value.Operator, GetEscapedString(value.Val));

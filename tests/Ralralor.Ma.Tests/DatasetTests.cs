@@ -146,6 +146,9 @@ namespace Ralralor.Ma.Tests
             sex.ColumnInstance = constraints.GetColumnInstanceById("sex");
             Assert.Equal(new object[] { "F", "M" }, constraints.GetAvailableCodes(sex.ColumnInstance).OrderBy(c => c));
             sex.Values.Add(new Value { Operator = "=", Val = "M" });
+            IAllowedValues code = constraints.AddNewConstraint();
+            code.ColumnInstance = constraints.GetColumnInstanceById("code");
+            code.Values.Add(new Value { Operator = "IN", Val = "BE, FR" });
 
             using (var dialog = (Form)manager.GetFixedValueColumnDialog(metadata, population))
             {
@@ -195,6 +198,9 @@ namespace Ralralor.Ma.Tests
 
             // a constraint on a column with no values yet adds no where clause
             metadata.Constraints.Add(new AllowedValues { ColumnInstance = Column(men, "sex") });
+            var countries = new AllowedValues { ColumnInstance = Column(men, "country") };
+            countries.Values.Add(new Value { Operator = "NOT IN", Val = "NL, LU" });
+            metadata.Constraints.Add(countries);
             Assert.Equal(new[] { "country sex obs_value", "BE F 6", "BE M 5", "DE F 41", "FR M 32" }, this.Rows(manager.GetSqlQuery(this.Ddatabase(), metadata)));
 
             // Merging needs a table in no union: two columns of the same type become KEY_TAG and TAG_VALUE rows.
