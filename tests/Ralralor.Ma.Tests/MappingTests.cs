@@ -229,6 +229,21 @@ namespace Ralralor.Ma.Tests
             }
 
             File.Delete(csv);
+
+            // A constant mapping, opened with access, shows its value only: neither Save nor Enable.
+            var userType = SecuritySystem.UserType;
+            SecuritySystem.UserType = UserTypes.Administrator;
+            new DATAFLOWTableAdapter().FillById(set.DATAFLOW, this.Dataflow);
+            var constant = new MappingItemVO { Constant = "A" };
+            constant.Components.Add("FREQ");
+            using (var dialog = new TranscodingDialog(set.NewMappingDatasetComponentsSet, set.NewMappingDsdComponentsSet, constant, set.DATAFLOW[0], null, null))
+            {
+                dialog.Show();
+                Assert.False(((Button)dialog.Controls.Find("saveButton", true).Single()).Visible);
+                Assert.False(((ToolStripButton)typeof(TranscodingDialog).GetField("enableToolStripButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Visible);
+            }
+
+            SecuritySystem.UserType = userType;
         }
 
         [Fact]

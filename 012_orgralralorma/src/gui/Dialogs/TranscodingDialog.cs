@@ -190,11 +190,11 @@ namespace org.ralralor.ma.gui.Dialogs
         {
             base.OnLoad(e);
             localCodesListBox.SelectionMode = sdmxCodesListBox.SelectionMode = SelectionMode.None;
-            // This runs after the constructor, so it replaces the Save and Enable visibility that
-            // the constructor set in each of its branches. The Load event is raised inside
-            // base.OnLoad, so TranscodingDialogLoad has already started the fill worker by the
-            // time this line runs.
-            saveButton.Visible = enableToolStripButton.Visible = _canAccess;
+            // This runs after the constructor: without access it hides Save and Enable, else it
+            // keeps the visibility that the constructor set in each of its branches. The Load
+            // event is raised inside base.OnLoad, so TranscodingDialogLoad has already started the
+            // fill worker by the time this line runs.
+            if (!_canAccess) saveButton.Visible = enableToolStripButton.Visible = false;
         }
 
         private void ActionSelectedIndexChanged(object sender, EventArgs e)
