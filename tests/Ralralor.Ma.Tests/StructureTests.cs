@@ -149,6 +149,12 @@ namespace Ralralor.Ma.Tests
             var tree = new PluginManager().GetInstance<StructureRetrievalManager>().GetStructure<ICategorySchemeMutableObject>(new MaintainableRefObjectImpl("UT", "UT_ORG", "1.0"));
             Assert.Equal("UT_B", tree.Items.Single().Items.Single().Id);
 
+            // Dropped on another scheme, the category follows in the SDMX objects too.
+            var other = NewScheme("UT_ORG2");
+            StartupJobTests.Call(typeof(MaintainStructureTree), "MoveCategoryNode", new TreeNode { Tag = b }, b, other);
+            Assert.Equal("UT_B", ((ICategorySchemeMutableObject)other.SdmxObject).Items.Single().Id);
+            new StructurePanelManager().DeleteCategoryScheme(other.SystemId, this._db);
+
             new StructurePanelManager().DeleteCategory(b.SystemId, this._db);
             this.Remove(dataflow, a, scheme);
         }

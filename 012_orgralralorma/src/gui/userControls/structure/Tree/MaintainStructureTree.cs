@@ -136,7 +136,16 @@ namespace org.ralralor.ma.gui.userControls.structure.Tree {
             // new parent.
             tag.Parent = targetNodeTag;
 
-            ((Org.Sdmxsource.Sdmx.Api.Model.Mutable.CategoryScheme.ICategoryMutableObject)targetNodeTag.SdmxObject).AddItem(sdmxObject);
+            // The new parent is a category, or a category scheme for a move to the top level.
+            var targetCategory = targetNodeTag.SdmxObject as Org.Sdmxsource.Sdmx.Api.Model.Mutable.CategoryScheme.ICategoryMutableObject;
+            if (targetCategory != null)
+            {
+                targetCategory.AddItem(sdmxObject);
+            }
+            else
+            {
+                ((Org.Sdmxsource.Sdmx.Api.Model.Mutable.CategoryScheme.ICategorySchemeMutableObject)targetNodeTag.SdmxObject).AddItem(sdmxObject);
+            }
         }
 
         /// <summary>
